@@ -22,6 +22,7 @@ internal sealed class PathSymbols
 
         SymbolImages = new Dictionary<int, Image>();
         SymbolNames = new Dictionary<int, string>();
+        Routes = new SortedDictionary<int, ImageState>();
 
         int index = 0;
         SymbolImages.Add(1, strip.Images[index]);

@@ -15,10 +15,10 @@ internal sealed class PointPacket : MessageBuilder
     {
         recordType = 0x42;
         this.type = type;
-        this.xLocation = Converter.vf(xLocation);
-        this.yLocation = Converter.vf(yLocation);
-        this.xTextPosition = Converter.vf(xTextPosition);
-        this.yTextPosition = Converter.vf(yTextPosition);
+        this.xLocation = Converter.FloatToInt(xLocation);
+        this.yLocation = Converter.FloatToInt(yLocation);
+        this.xTextPosition = Converter.FloatToInt(xTextPosition);
+        this.yTextPosition = Converter.FloatToInt(yTextPosition);
         this.name = name;
         subType = 0;
     }

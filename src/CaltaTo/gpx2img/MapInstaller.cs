@@ -97,7 +97,7 @@ sealed class MapInstaller
                             registryKey3 = registryKey2.CreateSubKey("00000001");
                             registryKey2.Flush();
                             registryKey3.SetValue("Enabled", new byte[2] { 206, 1 }, RegistryValueKind.Binary);
-                            if (Properties.Settings.Default.pathType == "Absolute")
+                            if (Properties.Settings.Default.pathType == "absolute")
                             {
                                 registryKey3.SetValue("ImgFileName", Path.Combine(targetDirectory, "00000001.img"));
                             }
@@ -129,7 +129,7 @@ sealed class MapInstaller
                                 return false;
                             }
                             key = this.ReadSubfileInfo(integer1);
-                            rg.AddTile(integer1, 13976000, q.MaxLat, q.MaxLon, q.MinLat, q.MinLon, q.MapName, key["Width"], key["Height"], key["Codepage"]);
+                            rg.AddTile(integer1, 13976000, q.MaxLat, q.MaxLon, q.MinLat, q.MinLon, q.MapName, key["RGN"], key["TRE"], key["LBL"]);
                         }
                         if (Properties.Settings.Default.installInMapsource)
                         {

@@ -50,4 +50,28 @@ internal sealed class ImageState
 		this.Depth = depth;
 		this.Colors = new List<Color>();
 	}
+
+	public Image abv()
+	{
+		return this.PreviewImage ?? this.ResultImage ?? this.SourceImage;
+	}
+
+	public string abu()
+	{
+		return this.Width + " x " + this.Height;
+	}
+
+	public List<Pen> dd()
+	{
+		List<Pen> pens = new List<Pen>();
+		foreach (Color color in this.Colors)
+		{
+			pens.Add(new Pen(color, this.Depth));
+		}
+		if (pens.Count == 0)
+		{
+			pens.Add(new Pen(Color.Black, this.Depth));
+		}
+		return pens;
+	}
 }
