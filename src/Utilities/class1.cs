@@ -298,13 +298,12 @@ internal sealed class GpxFile
             wps[t].ParentNode.RemoveChild(wps[t]);
         }
 
-        XmlNode wpt = xmldoc.SelectSingleNode("//def:wpt[1]", xmlnsManager);
+        XmlNode wpt = xmldoc.DocumentElement;
+        XmlNode afterWaypoints = xmldoc.SelectSingleNode("/def:gpx/def:rte|/def:gpx/def:trk|/def:gpx/def:extensions", xmlnsManager);
 
 
         XmlElement elem = xmldoc.CreateElement("sym", NameSpace);
         XmlElement ext = elem;
-        ext.InnerXml = "      <gpxx:red>0</gpxx:red>" + Environment.NewLine + "      <gpxx:green>0</gpxx:green>" + Environment.NewLine + "      <gpxx:blue>0</gpxx:blue>" + Environment.NewLine;
-
         
         foreach (PointOfInterest wp in Waypoints)
         {
@@ -359,19 +358,9 @@ internal sealed class GpxFile
 
             elem = xmldoc.CreateElement("sym", NameSpace);
             ext = elem;
-            ext.InnerXml = "      <gpxx:red>0</gpxx:red>" + Environment.NewLine + "      <gpxx:green>0</gpxx:green>" + Environment.NewLine + "      <gpxx:blue>0</gpxx:blue>" + Environment.NewLine;
             elem1.AppendChild(elem3);
-            elem1.AppendChild(elem);
 
-            XmlNode elemRtept = xmldoc.SelectSingleNode("//def:rtept", xmlnsManager);
-            if (elemRtept == null)
-            {
-                wpt.InsertBefore(elem1, wpt.FirstChild);
-            }
-            else
-            {
-                wpt.InsertAfter(elem1, elemRtept);
-            }                
+            wpt.InsertBefore(elem1, afterWaypoints);
         }
         Changed = false;
         xmldoc.Save(filename);
@@ -380,7 +369,7 @@ internal sealed class GpxFile
     public void RenameWaypoint(string filename,string trackName, int trknum, PointF trkpt)
     {
         _log.Debug("Track name: " + filename + " " + trackName + " "+trknum.ToString()+ " "+trkpt.ToString());
-        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[.//def:trkpt[@lon='" + AppHelper.xmlfix(filename) + "']]", xmlnsManager);
+        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(filename) + "', '')]", xmlnsManager);
         if (trks != null)
         {                
             foreach (XmlNode t in trks)
@@ -415,7 +404,7 @@ internal sealed class GpxFile
     public void SetPointNumber(string filename, int trackWidth, int trknum, PointF trkpt)
     {
         _log.Debug("Track width: " + filename + " " + trackWidth  + " " + trknum.ToString() + " " + trkpt.ToString());
-        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[.//def:trkpt[@lon='" + AppHelper.xmlfix(filename) + "']]", xmlnsManager);
+        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(filename) + "', '')]", xmlnsManager);
         if (trks != null)
         {
             foreach (XmlNode t in trks)
@@ -453,8 +442,8 @@ internal sealed class GpxFile
                         {
                             // No extension element yet, insert one after the name element
                             XmlNode trkName = t.SelectSingleNode("./def:name", xmlnsManager);
-                            trkExtn = xmldoc.CreateElement("extensions", NameSpace);
-                            t.InsertAfter(trkExtn, trkName);
+                            trkExtn = xmldoc.CreateElement("gpxtpx", "TrackExtension", "http://www.garmin.com/xmlschemas/TrackPointExtension/v1");
+                            t.InsertAfter(xmldoc.CreateElement("extensions", NameSpace), trkName).AppendChild(trkExtn);
                         }
                         trkExtn.AppendChild(trkWidth);
                         break;
@@ -512,7 +501,7 @@ internal sealed class GpxFile
 
     public void RemoveTrack(Track t)
     {
-        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[.//def:trkpt[@lon='" + AppHelper.xmlfix(t.TrackName) + "']]", xmlnsManager);
+        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(t.TrackName) + "', '')]", xmlnsManager);
         if (trks != null)
         {
             foreach (XmlNode trk in trks)

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,19 +23,8 @@ public class StartTests
             Assert.Contains("River", names);
 
             ToolStripMenuItem file = Ui.Get<ToolStripMenuItem>(form, "fileMenuItem");
-            Assert.Contains(Ui.Get<ToolStripMenuItem>(form, "recentFilesMenuItem"), file.DropDownItems.Cast());
+            Assert.Contains(Ui.Get<ToolStripMenuItem>(form, "recentFilesMenuItem"), file.DropDownItems.Cast<ToolStripItem>());
             Assert.Equal(AppHelper.CanUpdate(), Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem21").Enabled);
-        }
-    }
-}
-
-internal static class ToolStripItems
-{
-    public static IEnumerable<ToolStripItem> Cast(this ToolStripItemCollection items)
-    {
-        foreach (ToolStripItem item in items)
-        {
-            yield return item;
         }
     }
 }
