@@ -36,8 +36,6 @@ static int initialised;
 static char imgPath[4096];
 static char description[256];
 static char creator[256];
-static char securityName[64];
-static char securityValue[256];
 static int mapNumber;
 static unsigned char levels[2];
 static char lastError[4200];
@@ -102,8 +100,7 @@ static void put16(unsigned char *p, int v)
 
 int cg_setSecurityValue(const char *name, const char *value)
 {
-	copy_text(securityName, sizeof securityName, name);
-	copy_text(securityValue, sizeof securityValue, value);
+	(void)name; (void)value;
 	return 1;
 }
 

@@ -154,10 +154,6 @@ namespace BrightIdeasSoftware
             Image image = first == null || first.ImageGetter == null ? null : first.ImageGetter(model) as Image;
             if (image != null)
             {
-                if (this.SmallImageList == null)
-                {
-                    this.SmallImageList = new ImageList { ImageSize = new Size(16, 16), ColorDepth = ColorDepth.Depth32Bit };
-                }
                 string key = RuntimeHelpers.GetHashCode(image).ToString();
                 if (!this.SmallImageList.Images.ContainsKey(key))
                 {

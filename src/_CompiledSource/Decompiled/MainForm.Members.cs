@@ -406,7 +406,6 @@ public sealed partial class MainForm
 			return false;
 		}
 		this.gpxFile = file;
-		this.currentFileName = fileName;
 		this.recentFiles.AddFile(fileName);
 		this.ShowGpxFile();
 		return true;
@@ -422,7 +421,6 @@ public sealed partial class MainForm
 
 	private void ShowGpxFile()
 	{
-		this.isLoading = true;
 		this.objectListView1.SetObjects(this.gpxFile == null ? null : this.gpxFile.Tracks);
 		this.objectListView2.SetObjects(this.gpxFile == null ? null : this.gpxFile.Waypoints);
 		this.mapSurface.LoadRoute(this.gpxFile);
@@ -431,7 +429,6 @@ public sealed partial class MainForm
 		this.mapView.Invalidate();
 		this.UpdateOverview();
 		this.UpdateTitle();
-		this.isLoading = false;
 	}
 
 	/// <summary>
@@ -477,8 +474,7 @@ public sealed partial class MainForm
 		if (this.saveFileDialog1.ShowDialog(this) == DialogResult.OK)
 		{
 			this.gpxFile.SaveAs(this.saveFileDialog1.FileName);
-			this.currentFileName = this.saveFileDialog1.FileName;
-			this.recentFiles.AddFile(this.currentFileName);
+			this.recentFiles.AddFile(this.saveFileDialog1.FileName);
 			this.UpdateTitle();
 		}
 	}
@@ -488,7 +484,6 @@ public sealed partial class MainForm
 		if (this.ConfirmLoseChanges())
 		{
 			this.gpxFile = null;
-			this.currentFileName = null;
 			this.ShowGpxFile();
 		}
 	}
@@ -501,7 +496,6 @@ public sealed partial class MainForm
 	private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 	{
 		e.Cancel = !this.ConfirmLoseChanges();
-		this.isClosing = !e.Cancel;
 	}
 
 	// ---- Map and overview ----
