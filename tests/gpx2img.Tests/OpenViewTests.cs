@@ -75,7 +75,10 @@ public class OpenViewTests
             ObjectListView tracks = Ui.Get<ObjectListView>(form, "objectListView1");
             ObjectListView waypoints = Ui.Get<ObjectListView>(form, "objectListView2");
 
-            Ui.Get<ToolStripTextBox>(form, "toolStripTextBox1").Text = "RI";
+            ToolStripTextBox filter = Ui.Get<ToolStripTextBox>(form, "toolStripTextBox1");
+            Assert.True(filter.Width >= 100, "the filter box is " + filter.Width + " px wide");
+
+            filter.Text = "RI";
             Assert.Equal(new[] { "Ridge trail", "River walk" }, tracks.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Empty(waypoints.Items);
 

@@ -171,6 +171,7 @@ public sealed partial class MainForm
 		this.toolStrip3.Location = new System.Drawing.Point(520, 0);
 		this.toolStrip3.Name = "toolStrip3";
 		this.toolStripTextBox1.Size = new System.Drawing.Size(160, 25);
+		this.toolStripTextBox1.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
 		this.toolStripTextBox1.ToolTipText = "Filter the lists by name";
 		this.toolStripTextBox1.TextChanged += new System.EventHandler(this.FilterTextBox_TextChanged);
 		this.ClearFilterButton.Text = "Clear filter";
