@@ -67,6 +67,7 @@ internal static class AppHelper
                 {
                     process.Kill();
                 }
+                process.Dispose();
             }
         }
     }

@@ -168,7 +168,7 @@ internal sealed class PathSymbols
 
         Pen overlayPen = new Pen(Color.Magenta);
 
-        if (!SymbolNames.ContainsKey(id))
+        if (!SymbolNames.ContainsKey(id) && !(gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308257107) && Routes.ContainsKey(id)))
         {
             pen.Width = 5f;
             pen.DashStyle = DashStyle.Solid;
@@ -370,6 +370,14 @@ internal sealed class PathSymbols
                     pens.Add(pen);
                 }
             }
+        }
+        if (!pens.Contains(pen))
+        {
+            pen.Dispose();
+        }
+        if (!pens.Contains(overlayPen))
+        {
+            overlayPen.Dispose();
         }
         return pens;
     }

@@ -137,6 +137,9 @@ sealed class MapView : MapPanel
         {
             Point clickPoint = e.Location;
             Point p = new Point(clickPoint.X - GetViewport().Width / 2, e.Location.Y - GetViewport().Height / 2);
+            // bounds checking, as when dragging
+            p.X = Math.Min(Math.Max(p.X, 0), Width - GetViewport().Width + 3);
+            p.Y = Math.Min(Math.Max(p.Y, 0), Height - GetViewport().Height + 3);
 
             SetViewport(new Rectangle(p.X, p.Y, GetViewport().Width, GetViewport().Height));
             Invalidate();

@@ -46,7 +46,7 @@ internal sealed class GpxFile
         xmldoc = new XmlDocument();
         xmldoc.Load(fileName);
         xmlnsManager = new XmlNamespaceManager(xmldoc.NameTable);
-        NameSpace = xmldoc.FirstChild.NextSibling.NamespaceURI;
+        NameSpace = xmldoc.DocumentElement.NamespaceURI;
         xmlnsManager.AddNamespace("def", NameSpace);
         xmlnsManager.AddNamespace("gpxtpx", "http://www.garmin.com/xmlschemas/TrackPointExtension/v1");
         XmlNodeList trackPoints;
@@ -440,10 +440,10 @@ internal sealed class GpxFile
                         XmlNode trkExtn = t.SelectSingleNode("./def:extensions/gpxtpx:TrackExtension", xmlnsManager);
                         if (trkExtn == null)
                         {
-                            // No extension element yet, insert one after the name element
+                            // No track extension yet, put one in the extensions element or in a new one after the name element
                             XmlNode trkName = t.SelectSingleNode("./def:name", xmlnsManager);
                             trkExtn = xmldoc.CreateElement("gpxtpx", "TrackExtension", "http://www.garmin.com/xmlschemas/TrackPointExtension/v1");
-                            t.InsertAfter(xmldoc.CreateElement("extensions", NameSpace), trkName).AppendChild(trkExtn);
+                            (t.SelectSingleNode("./def:extensions", xmlnsManager) ?? t.InsertAfter(xmldoc.CreateElement("extensions", NameSpace), trkName)).AppendChild(trkExtn);
                         }
                         trkExtn.AppendChild(trkWidth);
                         break;

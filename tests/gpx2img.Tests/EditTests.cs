@@ -80,6 +80,12 @@ public class EditTests
 
             Assert.Equal(4, map.waypointItems.Count);
             Press(form, "SaveMenuItem_Click");
+
+            // closing the file ends "Add on map": a click then adds nothing
+            Press(form, "AddWaypointButton_Click");
+            Press(form, "CloseMenuItem_Click");
+            Ui.Call(map, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+            Assert.False(Ui.Get<Label>(form, "label9").Visible);
         }
 
         GpxFile reopened = new GpxFile(file);

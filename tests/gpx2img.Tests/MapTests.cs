@@ -96,6 +96,8 @@ public class MapTests : IDisposable
     {
         List<GpxFile> files = new List<GpxFile> { new GpxFile(Ui.CopyOfData("sample.gpx")), new GpxFile(Ui.CopyOfData("sample.gpx")) };
         MapInstaller installer = new MapInstaller(files);
+        // without the MapSource key the install creates it
+        Registry.LocalMachine.DeleteSubKeyTree(this.mapSourceKey, false);
 
         Assert.True(installer.Install(true), installer.ErrorMessage);
 

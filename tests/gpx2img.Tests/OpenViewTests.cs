@@ -25,6 +25,11 @@ public class OpenViewTests
             Assert.Equal(4, map.waypointItems.Count);
             Assert.Equal(StringTable.abf(308260879) + " - sample.gpx", form.Text);
             Assert.Contains(Ui.Get<ToolStripMenuItem>(form, "fileMenuItem").DropDownItems.Cast<ToolStripItem>(), i => i.Text == "1 " + file);
+
+            // a file without the XML declaration opens too
+            File.WriteAllLines(file, File.ReadAllLines(file).Skip(1));
+            Assert.Null(Ui.Answer(DialogResult.OK, () => form.OpenFile(file)));
+            Assert.Equal(3, tracks.Items.Count);
         }
     }
 

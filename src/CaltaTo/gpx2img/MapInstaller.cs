@@ -76,8 +76,7 @@ sealed class MapInstaller
                             if (registryKey2 == null)
                             {
                                 log.Debug("GarminMap: MapSource registry Folder did not exist, creating subkey MapInstall");
-                                registryKey2 = registryKey.OpenSubKey("SOFTWARE\\WOW6432Node\\Garmin\\MapSource", true);
-                                registryKey2 = registryKey2.CreateSubKey("MapInstall");
+                                registryKey2 = registryKey.CreateSubKey("SOFTWARE\\WOW6432Node\\Garmin\\MapSource\\MapInstall");
                             }
                         }
                         else
@@ -86,8 +85,7 @@ sealed class MapInstaller
                             if (registryKey2 == null)
                             {
                                 log.Debug("GarminMap: MapSource registry Folder (Non Vista) did not exist, creating subkey MapInstall");
-                                registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Garmin\\MapSource", true);
-                                registryKey2 = registryKey2.CreateSubKey("MapInstall");
+                                registryKey2 = registryKey.CreateSubKey("SOFTWARE\\Garmin\\MapSource\\MapInstall");
                             }
                         }
                         var registryKey3 = registryKey2.OpenSubKey("00000001");

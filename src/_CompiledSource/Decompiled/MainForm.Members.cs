@@ -485,6 +485,9 @@ public sealed partial class MainForm
 		if (this.ConfirmLoseChanges())
 		{
 			this.gpxFile = null;
+			this.addingWaypoint = false;
+			this.label9.Visible = false;
+			this.mapSurface.Cursor = Cursors.Default;
 			this.ShowGpxFile();
 		}
 	}

@@ -185,6 +185,7 @@ sealed class MapContextMenu : ContextMenuStrip
                 }
                 sub = context.Items.Add("Goto this track", null, this.findTracks);
                 sub.Tag = t;
+                context.Closed += (sender, args) => this.mw.BeginInvoke(new System.Action(context.Dispose));
                 context.Show(imagepanel, e.Location);
             }
             else if (e.Button == MouseButtons.Left)
@@ -222,6 +223,7 @@ sealed class MapContextMenu : ContextMenuStrip
                 }
                 sub = context.Items.Add("Goto this poi", null, this.findPois);
                 sub.Tag = p;
+                context.Closed += (sender, args) => this.mw.BeginInvoke(new System.Action(context.Dispose));
                 context.Show(imagepanel, e.Location);
             }
             else if (e.Button == MouseButtons.Left)

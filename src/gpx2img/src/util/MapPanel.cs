@@ -223,7 +223,7 @@ class MapPanel : Panel
         float scaleh = height / (maxLat - minLat);
         float scale = Math.Min(scalew, scaleh);
 
-        return new PointF((pf.X - minLon) * scale + margin / 2, (maxLat - pf.Y) * scale + margin / 2);
+        return new PointF((pf.X - minLon) * scale + margin * this.mw.getScale(), (maxLat - pf.Y) * scale + margin * this.mw.getScale());
     }
 
     internal void SetTrackName(Track track, string name)
