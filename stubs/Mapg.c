@@ -1,5 +1,5 @@
 /*
- * Stand-in for Mapg.dll, the native Garmin map compiler that MapGenNative (src/ae.cs)
+ * Stand-in for Mapg.dll, the native Garmin map compiler that MapGenNative (src/MapGenNative.cs)
  * calls and that cannot be had here. Built as libMapg.so, which Mono loads for
  * DllImport("Mapg.dll"). It keeps the points, polylines and polygons it is given and
  * cg_buildMap writes them into an IMG container: block 0 the header (byte 0 the XOR key,
