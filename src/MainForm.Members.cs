@@ -388,7 +388,7 @@ public sealed partial class MainForm
 
 	private void UpdateTitle()
 	{
-		this.Text = (LicenseChecker.IsLicenseValid() ? "gpx2img" : StringTable.abf(308260879)) + (this.gpxFile == null ? string.Empty : " - " + Path.GetFileName(this.gpxFile.XmlFile));
+		this.Text = (LicenseChecker.IsLicenseValid() ? "gpx2img" : StringTable.Get(308260879)) + (this.gpxFile == null ? string.Empty : " - " + Path.GetFileName(this.gpxFile.XmlFile));
 	}
 
 	// ---- Files ----

@@ -250,7 +250,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 		{
 			if (!LicenseChecker.IsLicenseValid())
 			{
-				this.Text = StringTable.abf(308260879);
+				this.Text = StringTable.Get(308260879);
 			}
 			this.mapSurface.Attach(this);
 			this.SetZoom(1f);
@@ -261,7 +261,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 			this.mapPanel.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.MapMouseWheel);
 			this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.MapMouseWheel);
 			this.controller = new MainController(this);
-			this.recentFiles = new MenuBinding(this.fileMenuItem, this.recentFilesMenuItem, new Handlers.RecentFileHandler(this.OpenRecentFile), LookupStrings.LookupText6 + StringTable.abf(308260962), true, 5);
+			this.recentFiles = new MenuBinding(this.fileMenuItem, this.recentFilesMenuItem, new Handlers.RecentFileHandler(this.OpenRecentFile), LookupStrings.LookupText6 + StringTable.Get(308260962), true, 5);
 			this.symbolComboBox.Items.AddRange(PathSymbols.GetSymbolIds());
 			this.LoadSettings();
 			this.Cursor = Cursors.Default;

@@ -26,72 +26,72 @@ internal sealed class PathSymbols
 
         int index = 0;
         SymbolImages.Add(1, strip.Images[index]);
-        SymbolNames.Add(1, StringTable.abf(308281119));
+        SymbolNames.Add(1, StringTable.Get(308281119));
         index++;
         SymbolImages.Add(2, strip.Images[index]);
-        SymbolNames.Add(2, StringTable.abf(308281203));
+        SymbolNames.Add(2, StringTable.Get(308281203));
         index++;
         SymbolImages.Add(3, strip.Images[index]);
-        SymbolNames.Add(3, StringTable.abf(308281171));
+        SymbolNames.Add(3, StringTable.Get(308281171));
         index++;
         SymbolImages.Add(5, strip.Images[index]);
-        SymbolNames.Add(5, StringTable.abf(308281266));
+        SymbolNames.Add(5, StringTable.Get(308281266));
         index++;
         SymbolImages.Add(6, strip.Images[index]);
-        SymbolNames.Add(6, StringTable.abf(308281262));
+        SymbolNames.Add(6, StringTable.Get(308281262));
         index++;
         SymbolImages.Add(8, strip.Images[index]);
-        SymbolNames.Add(8, StringTable.abf(308281240));
+        SymbolNames.Add(8, StringTable.Get(308281240));
         index++;
         SymbolImages.Add(10, strip.Images[index]);
-        SymbolNames.Add(10, StringTable.abf(308281229));
+        SymbolNames.Add(10, StringTable.Get(308281229));
         index++;
         SymbolImages.Add(12, strip.Images[index]);
-        SymbolNames.Add(12, StringTable.abf(308281319));
+        SymbolNames.Add(12, StringTable.Get(308281319));
         index++;
         SymbolImages.Add(20, strip.Images[index]);
-        SymbolNames.Add(20, StringTable.abf(308281302));
+        SymbolNames.Add(20, StringTable.Get(308281302));
         index++;
         SymbolImages.Add(21, strip.Images[index]);
-        SymbolNames.Add(21, StringTable.abf(308281287));
+        SymbolNames.Add(21, StringTable.Get(308281287));
         index++;
         SymbolImages.Add(22, strip.Images[index]);
-        SymbolNames.Add(22, StringTable.abf(308280887));
+        SymbolNames.Add(22, StringTable.Get(308280887));
         index++;
         SymbolImages.Add(26, strip.Images[index]);
-        SymbolNames.Add(26, StringTable.abf(308280865));
+        SymbolNames.Add(26, StringTable.Get(308280865));
         index++;
         SymbolImages.Add(28, strip.Images[index]);
-        SymbolNames.Add(28, StringTable.abf(308280853));
+        SymbolNames.Add(28, StringTable.Get(308280853));
         index++;
         SymbolImages.Add(29, strip.Images[index]);
-        SymbolNames.Add(29, StringTable.abf(308280844));
+        SymbolNames.Add(29, StringTable.Get(308280844));
         index++;
         SymbolImages.Add(30, strip.Images[index]);
-        SymbolNames.Add(30, StringTable.abf(308280954));
+        SymbolNames.Add(30, StringTable.Get(308280954));
         index++;
         SymbolImages.Add(31, strip.Images[index]);
-        SymbolNames.Add(31, StringTable.abf(308280921));
+        SymbolNames.Add(31, StringTable.Get(308280921));
         index++;
         SymbolImages.Add(35, strip.Images[index]);
-        SymbolNames.Add(35, StringTable.abf(308280909));
+        SymbolNames.Add(35, StringTable.Get(308280909));
         index++;
         SymbolImages.Add(36, strip.Images[index]);
-        SymbolNames.Add(36, StringTable.abf(308280998));
+        SymbolNames.Add(36, StringTable.Get(308280998));
         index++;
         SymbolImages.Add(37, strip.Images[index]);
-        SymbolNames.Add(37, StringTable.abf(308280965));
+        SymbolNames.Add(37, StringTable.Get(308280965));
         index++;
         SymbolImages.Add(38, strip.Images[index]);
-        SymbolNames.Add(38, StringTable.abf(308281081));
+        SymbolNames.Add(38, StringTable.Get(308281081));
         index++;
         SymbolImages.Add(40, strip.Images[index]);
-        SymbolNames.Add(40, StringTable.abf(308281040));
+        SymbolNames.Add(40, StringTable.Get(308281040));
     }
 
     public static Image GetSymbolImage(int id)
     {
-        if (gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308279623))
+        if (gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308279623))
         {
             if (SymbolImages.ContainsKey(id))
             {
@@ -107,7 +107,7 @@ internal sealed class PathSymbols
                 return FallbackImage;
             }
         }
-        else if (gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308257107))
+        else if (gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308257107))
         {
             if (Routes.ContainsKey(id))
             {
@@ -126,7 +126,7 @@ internal sealed class PathSymbols
 
     public static string GetSymbolName(int id)
     {
-        if (gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308279623))
+        if (gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308279623))
         {
             if (SymbolNames.ContainsKey(id))
             {
@@ -134,10 +134,10 @@ internal sealed class PathSymbols
             }
             else
             {
-                return StringTable.abf(308281025);
+                return StringTable.Get(308281025);
             }
         }
-        else if (gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308257107))
+        else if (gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308257107))
         {
             if (Routes.ContainsKey(id))
             {
@@ -145,12 +145,12 @@ internal sealed class PathSymbols
             }
             else
             {
-                return StringTable.abf(308277559);
+                return StringTable.Get(308277559);
             }
         }
         else
         {
-            return StringTable.abf(308281025);
+            return StringTable.Get(308281025);
         }
     }
 
@@ -168,7 +168,7 @@ internal sealed class PathSymbols
 
         Pen overlayPen = new Pen(Color.Magenta);
 
-        if (!SymbolNames.ContainsKey(id) && !(gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308257107) && Routes.ContainsKey(id)))
+        if (!SymbolNames.ContainsKey(id) && !(gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308257107) && Routes.ContainsKey(id)))
         {
             pen.Width = 5f;
             pen.DashStyle = DashStyle.Solid;
@@ -176,52 +176,52 @@ internal sealed class PathSymbols
         }
         else
         {
-            if (gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308279623))
+            if (gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308279623))
             {
                 string name = SymbolNames[id];
-                if (name == StringTable.abf(308281119))
+                if (name == StringTable.Get(308281119))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 4f;
                     pen.Color = Color.FromArgb(250, 170, 45);
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281203))
+                else if (name == StringTable.Get(308281203))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 4f;
                     pen.Color = Color.FromArgb(251, 190, 95);
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281171))
+                else if (name == StringTable.Get(308281171))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 3f;
                     pen.Color = Color.FromArgb(251, 190, 95);
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281266))
+                else if (name == StringTable.Get(308281266))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 3f;
                     pen.Color = Color.DarkGray;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281262))
+                else if (name == StringTable.Get(308281262))
                 {
                     pen.Color = Color.Sienna;
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 2f;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281240))
+                else if (name == StringTable.Get(308281240))
                 {
                     pen.Color = Color.IndianRed;
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 2f;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281229))
+                else if (name == StringTable.Get(308281229))
                 {
                     pen.Color = Color.Sienna;
                     pen.DashStyle = DashStyle.Dash;
@@ -235,14 +235,14 @@ internal sealed class PathSymbols
                     };
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281319))
+                else if (name == StringTable.Get(308281319))
                 {
                     pen.Color = Color.Brown;
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 2f;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281302))
+                else if (name == StringTable.Get(308281302))
                 {
                     pen.Color = Color.Gray;
                     pen.Width = 1f;
@@ -254,28 +254,28 @@ internal sealed class PathSymbols
                     overlayPen.DashPattern = new float[] { 0.15f, 1f };
                     pens.Add(overlayPen);
                 }
-                else if (name == StringTable.abf(308281287))
+                else if (name == StringTable.Get(308281287))
                 {
                     pen.Color = Color.Blue;
                     pen.Width = 1f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308280887))
+                else if (name == StringTable.Get(308280887))
                 {
                     pen.Color = Color.Sienna;
                     pen.Width = 2f;
                     pen.DashStyle = DashStyle.Dash;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308280865))
+                else if (name == StringTable.Get(308280865))
                 {
                     pen.Color = Color.Black;
                     pen.Width = 1f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308280853))
+                else if (name == StringTable.Get(308280853))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 3f;
@@ -286,7 +286,7 @@ internal sealed class PathSymbols
                     overlayPen.Color = Color.Gray;
                     pens.Add(overlayPen);
                 }
-                else if (name == StringTable.abf(308280844))
+                else if (name == StringTable.Get(308280844))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 2f;
@@ -296,7 +296,7 @@ internal sealed class PathSymbols
                     overlayPen.Color = Color.Black;
                     pens.Add(overlayPen);
                 }
-                else if (name == StringTable.abf(308280954))
+                else if (name == StringTable.Get(308280954))
                 {
                     pen.DashStyle = DashStyle.Solid;
                     pen.Width = 3f;
@@ -306,42 +306,42 @@ internal sealed class PathSymbols
                     overlayPen.Color = Color.Black;
                     pens.Add(overlayPen);
                 }
-                else if (name == StringTable.abf(308280921))
+                else if (name == StringTable.Get(308280921))
                 {
                     pen.Color = Color.LightBlue;
                     pen.Width = 2f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308280909))
+                else if (name == StringTable.Get(308280909))
                 {
                     pen.Color = Color.DarkBlue;
                     pen.Width = 1f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308280998))
+                else if (name == StringTable.Get(308280998))
                 {
                     pen.Color = Color.DarkBlue;
                     pen.Width = 2f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308280965))
+                else if (name == StringTable.Get(308280965))
                 {
                     pen.Color = Color.DarkBlue;
                     pen.Width = 3f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281081))
+                else if (name == StringTable.Get(308281081))
                 {
                     pen.Color = Color.LightBlue;
                     pen.Width = 1f;
                     pen.DashStyle = DashStyle.Solid;
                     pens.Add(pen);
                 }
-                else if (name == StringTable.abf(308281040))
+                else if (name == StringTable.Get(308281040))
                 {
                     pen.Color = Color.Black;
                     pen.Width = 2f;
@@ -356,7 +356,7 @@ internal sealed class PathSymbols
                     pens.Add(pen);
                 }
             }
-            else if (gpx2img.Properties.Settings.Default.pathType == StringTable.abf(308257107))
+            else if (gpx2img.Properties.Settings.Default.pathType == StringTable.Get(308257107))
             {
                 if (Routes.ContainsKey(id))
                 {

@@ -14,13 +14,13 @@ public sealed class ReadmeForm : Form
     public ReadmeForm()
     {
         this.InitializeComponent();
-        if (File.Exists(Path.Combine(Application.StartupPath, StringTable.abf(308277535))))
+        if (File.Exists(Path.Combine(Application.StartupPath, StringTable.Get(308277535))))
         {
-            this.textBox1.Text = File.ReadAllText(Path.Combine(Application.StartupPath, StringTable.abf(308277535)));
+            this.textBox1.Text = File.ReadAllText(Path.Combine(Application.StartupPath, StringTable.Get(308277535)));
         }
         else
         {
-            this.textBox1.Text = StringTable.abf(308277516);
+            this.textBox1.Text = StringTable.Get(308277516);
         }
     }
 
@@ -46,16 +46,16 @@ public sealed class ReadmeForm : Form
         base.SuspendLayout();
         this.textBox1.Location = new Point(13, 13);
         this.textBox1.Multiline = true;
-        this.textBox1.Name = StringTable.abf(308277613);
+        this.textBox1.Name = StringTable.Get(308277613);
         this.textBox1.ReadOnly = true;
         this.textBox1.ScrollBars = ScrollBars.Vertical;
         this.textBox1.Size = new Size(0x1e6, 0x129);
         this.textBox1.TabIndex = 3;
         this.PositiveButton.Location = new Point(12, 0x13c);
-        this.PositiveButton.Name = StringTable.abf(308264940);
+        this.PositiveButton.Name = StringTable.Get(308264940);
         this.PositiveButton.Size = new Size(0x4b, 0x17);
         this.PositiveButton.TabIndex = 0;
-        this.PositiveButton.Text = StringTable.abf(308264915);
+        this.PositiveButton.Text = StringTable.Get(308264915);
         this.PositiveButton.UseVisualStyleBackColor = true;
         this.PositiveButton.Click += new EventHandler(this.PositiveButton_Click);
         base.AutoScaleDimensions = new SizeF(6f, 13f);
@@ -63,11 +63,11 @@ public sealed class ReadmeForm : Form
         base.ClientSize = new Size(0x1ff, 0x15f);
         base.Controls.Add(this.PositiveButton);
         base.Controls.Add(this.textBox1);
-        base.Icon = (Icon)manager.GetObject(StringTable.abf(308264666));
+        base.Icon = (Icon)manager.GetObject(StringTable.Get(308264666));
         base.MinimumSize = new Size(0x207, 0x181);
-        base.Name = StringTable.abf(308277592);
+        base.Name = StringTable.Get(308277592);
         base.StartPosition = FormStartPosition.CenterParent;
-        this.Text = StringTable.abf(308258010);
+        this.Text = StringTable.Get(308258010);
         base.ResumeLayout(false);
         base.PerformLayout();
     }

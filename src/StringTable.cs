@@ -164,7 +164,7 @@ internal static class StringTable
 		{ 308281319, "Roundabout" },
 	};
 
-	public static string abf(int id)
+	public static string Get(int id)
 	{
 		return StringTable.Strings[id];
 	}

@@ -114,7 +114,7 @@ public class EditTests
             Assert.DoesNotContain(new GpxFile(file).Tracks, t => t.TrackName == "Way back");
 
             Assert.Equal("gpx2img", Ui.Answer(DialogResult.Yes, form.CloseButton.PerformClick));
-            Assert.Equal(StringTable.abf(308260879), form.Text);
+            Assert.Equal(StringTable.Get(308260879), form.Text);
             Assert.Contains(new GpxFile(file).Tracks, t => t.TrackName == "Way back");
         }
     }

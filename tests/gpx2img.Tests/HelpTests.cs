@@ -17,7 +17,7 @@ public class HelpTests
         File.Delete(readme);
         using (ReadmeForm form = new ReadmeForm())
         {
-            Assert.Equal(StringTable.abf(308277516), Ui.Get<TextBox>(form, "textBox1").Text);
+            Assert.Equal(StringTable.Get(308277516), Ui.Get<TextBox>(form, "textBox1").Text);
         }
     }
 }

@@ -23,7 +23,7 @@ public class OpenViewTests
             MapSurface map = Ui.Get<MapSurface>(form, "mapSurface");
             Assert.Equal(3, map.trackItems.Values.Count(t => t != null));
             Assert.Equal(4, map.waypointItems.Count);
-            Assert.Equal(StringTable.abf(308260879) + " - sample.gpx", form.Text);
+            Assert.Equal(StringTable.Get(308260879) + " - sample.gpx", form.Text);
             Assert.Contains(Ui.Get<ToolStripMenuItem>(form, "fileMenuItem").DropDownItems.Cast<ToolStripItem>(), i => i.Text == "1 " + file);
 
             // a file without the XML declaration opens too
@@ -67,7 +67,7 @@ public class OpenViewTests
 
             Assert.Equal(gpx2img.Resources.error, Ui.Answer(DialogResult.OK, entry.PerformClick));
             Assert.DoesNotContain(fileMenu.DropDownItems.Cast<ToolStripItem>(), i => i.Text.EndsWith(file));
-            Assert.Equal(StringTable.abf(308260879) + " - sample.gpx", form.Text);
+            Assert.Equal(StringTable.Get(308260879) + " - sample.gpx", form.Text);
         }
     }
 

@@ -10,7 +10,7 @@ public class StartTests
     {
         using (MainForm form = new MainForm())
         {
-            Assert.Equal(StringTable.abf(308260879), form.Text);
+            Assert.Equal(StringTable.Get(308260879), form.Text);
 
             ComboBox lineTypes = Ui.Get<ComboBox>(form, "symbolComboBox");
             Assert.Equal(21, lineTypes.Items.Count);
