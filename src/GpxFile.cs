@@ -298,13 +298,9 @@ internal sealed class GpxFile
             wps[t].ParentNode.RemoveChild(wps[t]);
         }
 
-        XmlNode wpt = xmldoc.DocumentElement;
+        XmlNode gpx = xmldoc.DocumentElement;
         XmlNode afterWaypoints = xmldoc.SelectSingleNode("/def:gpx/def:rte|/def:gpx/def:trk|/def:gpx/def:extensions", xmlnsManager);
 
-
-        XmlElement elem = xmldoc.CreateElement("sym", NameSpace);
-        XmlElement ext = elem;
-        
         foreach (PointOfInterest wp in Waypoints)
         {
             XmlNode elem1 = xmldoc.CreateElement("wpt", NameSpace);
@@ -356,20 +352,18 @@ internal sealed class GpxFile
                 elem1.AppendChild(elem7);
             }
 
-            elem = xmldoc.CreateElement("sym", NameSpace);
-            ext = elem;
             elem1.AppendChild(elem3);
 
-            wpt.InsertBefore(elem1, afterWaypoints);
+            gpx.InsertBefore(elem1, afterWaypoints);
         }
         Changed = false;
         xmldoc.Save(filename);
     }
 
-    public void RenameWaypoint(string filename,string trackName, int trknum, PointF trkpt)
+    public void RenameTrack(string trackName, string newName, int trknum, PointF trkpt)
     {
-        _log.Debug("Track name: " + filename + " " + trackName + " "+trknum.ToString()+ " "+trkpt.ToString());
-        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(filename) + "', '')]", xmlnsManager);
+        _log.Debug("Track name: " + trackName + " " + newName + " "+trknum.ToString()+ " "+trkpt.ToString());
+        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(trackName) + "', '')]", xmlnsManager);
         if (trks != null)
         {                
             foreach (XmlNode t in trks)
@@ -393,7 +387,7 @@ internal sealed class GpxFile
                     if (tlat == trkpt.Y && tlon == trkpt.X)
                     {
                         XmlNode nameNode = t.SelectSingleNode("./def:name", xmlnsManager);
-                        nameNode.InnerText = trackName;
+                        nameNode.InnerText = newName;
                         break;
                     }
                 }
@@ -401,10 +395,10 @@ internal sealed class GpxFile
         }
     }
 
-    public void SetPointNumber(string filename, int trackWidth, int trknum, PointF trkpt)
+    public void SetTrackType(string trackName, int trackWidth, int trknum, PointF trkpt)
     {
-        _log.Debug("Track width: " + filename + " " + trackWidth  + " " + trknum.ToString() + " " + trkpt.ToString());
-        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(filename) + "', '')]", xmlnsManager);
+        _log.Debug("Track width: " + trackName + " " + trackWidth  + " " + trknum.ToString() + " " + trkpt.ToString());
+        XmlNodeList trks = xmldoc.SelectNodes("//def:trk[def:name=concat('" + AppHelper.xmlfix(trackName) + "', '')]", xmlnsManager);
         if (trks != null)
         {
             foreach (XmlNode t in trks)
@@ -511,7 +505,7 @@ internal sealed class GpxFile
                 {
                     float tlat = 0;
                     float tlon = 0;
-                    PointF xab = t.Trackpoints[0];
+                    PointF firstPoint = t.Trackpoints[0];
                     foreach (XmlAttribute trkAttri in trkpts[0].Attributes)
                     {
                         if (trkAttri.Name == "lat")
@@ -523,7 +517,7 @@ internal sealed class GpxFile
                             float.TryParse(trkAttri.Value, System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out tlon);
                         }
                     }
-                    if (tlat == xab.Y && tlon == xab.X)
+                    if (tlat == firstPoint.Y && tlon == firstPoint.X)
                     {
                         // Remove the track
                         xmldoc.DocumentElement.RemoveChild(trk);

@@ -51,17 +51,17 @@ internal sealed class ImageState
 		this.Colors = new List<Color>();
 	}
 
-	public Image abv()
+	public Image GetImage()
 	{
 		return this.PreviewImage ?? this.ResultImage ?? this.SourceImage;
 	}
 
-	public string abu()
+	public string GetSizeText()
 	{
 		return this.Width + " x " + this.Height;
 	}
 
-	public List<Pen> dd()
+	public List<Pen> GetPens()
 	{
 		List<Pen> pens = new List<Pen>();
 		foreach (Color color in this.Colors)

@@ -111,7 +111,7 @@ internal sealed class PathSymbols
         {
             if (Routes.ContainsKey(id))
             {
-                return Routes[id].abv();
+                return Routes[id].GetImage();
             }
             else
             {
@@ -141,7 +141,7 @@ internal sealed class PathSymbols
         {
             if (Routes.ContainsKey(id))
             {
-                return Routes[id].abu();
+                return Routes[id].GetSizeText();
             }
             else
             {
@@ -360,7 +360,7 @@ internal sealed class PathSymbols
             {
                 if (Routes.ContainsKey(id))
                 {
-                    pens.AddRange(Routes[id].dd());
+                    pens.AddRange(Routes[id].GetPens());
                 }
                 else
                 {

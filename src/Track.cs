@@ -41,7 +41,7 @@ internal sealed class Track
 		{
 			if (this.Owner != null)
 			{
-				this.Owner.RenameWaypoint(this.trackName, value, this.trackpoints.Count, this.trackpoints[0]);
+				this.Owner.RenameTrack(this.trackName, value, this.trackpoints.Count, this.trackpoints[0]);
 				this.Owner.Changed = true;
 			}
 			this.trackName = value;
@@ -58,7 +58,7 @@ internal sealed class Track
 		{
 			if (this.Owner != null)
 			{
-				this.Owner.SetPointNumber(this.trackName, value, this.trackpoints.Count, this.trackpoints[0]);
+				this.Owner.SetTrackType(this.trackName, value, this.trackpoints.Count, this.trackpoints[0]);
 				this.Owner.Changed = true;
 			}
 			this.trackType = value;
