@@ -4,32 +4,32 @@ using System.Text;
 
 internal sealed class PointPacket : MessageBuilder
 {
-    private int type;
+    private int mapNumber;
     private int subType;
-    private int xLocation;
-    private int yLocation;
-    private int xTextPosition;
-    private int yTextPosition;
+    private int north;
+    private int east;
+    private int south;
+    private int west;
     private string name;
-    public PointPacket(int type, float xLocation, float yLocation, float xTextPosition, float yTextPosition, string name)
+    public PointPacket(int mapNumber, float north, float east, float south, float west, string name)
     {
         recordType = 0x42;
-        this.type = type;
-        this.xLocation = Converter.FloatToInt(xLocation);
-        this.yLocation = Converter.FloatToInt(yLocation);
-        this.xTextPosition = Converter.FloatToInt(xTextPosition);
-        this.yTextPosition = Converter.FloatToInt(yTextPosition);
+        this.mapNumber = mapNumber;
+        this.north = Converter.FloatToInt(north);
+        this.east = Converter.FloatToInt(east);
+        this.south = Converter.FloatToInt(south);
+        this.west = Converter.FloatToInt(west);
         this.name = name;
         subType = 0;
     }
     public byte[] Serialize()
     {
-        payload.AddRange(BitConverter.GetBytes((int)type));
-        payload.AddRange(BitConverter.GetBytes((int)subType));
-        payload.AddRange(BitConverter.GetBytes((int)xLocation));
-        payload.AddRange(BitConverter.GetBytes((int)yLocation));
-        payload.AddRange(BitConverter.GetBytes((int)xTextPosition));
-        payload.AddRange(BitConverter.GetBytes((int)yTextPosition));
+        payload.AddRange(BitConverter.GetBytes(mapNumber));
+        payload.AddRange(BitConverter.GetBytes(subType));
+        payload.AddRange(BitConverter.GetBytes(north));
+        payload.AddRange(BitConverter.GetBytes(east));
+        payload.AddRange(BitConverter.GetBytes(south));
+        payload.AddRange(BitConverter.GetBytes(west));
         payload.AddRange(EncodeAsciiZ(name));
         return Build();
     }

@@ -20,7 +20,7 @@ internal sealed class TextPacket : MessageBuilder
     {
         payload.Add(attributesIndex);
         payload.Add(bitmapIndex);
-        payload.AddRange(BitConverter.GetBytes((short)subType));
+        payload.AddRange(BitConverter.GetBytes(subType));
         payload.AddRange(EncodeAsciiZ(name));
         return Build();
     }

@@ -4,23 +4,23 @@ using log4net;
 
 sealed class WaypointPacket : MessageBuilder
 {
-    int x, y, color, wor, lpr, thickness;
+    int mapNumber, parentMap, north, east, south, west;
     string name;
-    int namex, namey, length;
+    int rgnSize, treSize, lblSize;
 
-    public WaypointPacket(int x, int y, float color, float worrens, float lprens, float thickness, string name, int namex, int namey, int length)
+    public WaypointPacket(int mapNumber, int parentMap, float north, float east, float south, float west, string name, int rgnSize, int treSize, int lblSize)
     {
         this.recordType = 0x4C;
-        this.x = x;
-        this.y = y;
-        this.color = Converter.FloatToInt(color);
-        this.wor = Converter.FloatToInt(worrens);
-        this.lpr = Converter.FloatToInt(lprens);
-        this.thickness = Converter.FloatToInt(thickness);
+        this.mapNumber = mapNumber;
+        this.parentMap = parentMap;
+        this.north = Converter.FloatToInt(north);
+        this.east = Converter.FloatToInt(east);
+        this.south = Converter.FloatToInt(south);
+        this.west = Converter.FloatToInt(west);
         this.name = name;
-        this.namex = namex;
-        this.namey = namey;
-        this.length = length;
+        this.rgnSize = rgnSize;
+        this.treSize = treSize;
+        this.lblSize = lblSize;
     }
 
     /// <summary>
@@ -30,37 +30,37 @@ sealed class WaypointPacket : MessageBuilder
     public byte[] ToBytes()
     {
         /*
-         * int        Position X
-         * int        Position Y
-         * int        Color
-         * int        World Resolution
-         * int        Length Resolution
-         * int        Thickness
+         * int        Map number
+         * int        Parent map
+         * int        North
+         * int        East
+         * int        South
+         * int        West
          * char[]     Name
          * byte       4 
          * byte       0
          * byte       3
          * byte       0
-         * int        Name X
-         * int        Name Y
-         * int        Length
+         * int        RGN size
+         * int        TRE size
+         * int        LBL size
          * byte       1 */
 
-        this.payload.AddRange(BitConverter.GetBytes(x));
-        this.payload.AddRange(BitConverter.GetBytes(y));
-        this.payload.AddRange(BitConverter.GetBytes(color));
-        this.payload.AddRange(BitConverter.GetBytes(wor));
-        this.payload.AddRange(BitConverter.GetBytes(lpr));
-        this.payload.AddRange(BitConverter.GetBytes(thickness));
+        this.payload.AddRange(BitConverter.GetBytes(mapNumber));
+        this.payload.AddRange(BitConverter.GetBytes(parentMap));
+        this.payload.AddRange(BitConverter.GetBytes(north));
+        this.payload.AddRange(BitConverter.GetBytes(east));
+        this.payload.AddRange(BitConverter.GetBytes(south));
+        this.payload.AddRange(BitConverter.GetBytes(west));
         this.payload.AddRange(EncodeAsciiZ(name));
         payload.Add((byte)4);
         payload.Add((byte)0);
         payload.Add((byte)3);
         payload.Add((byte)0);
 
-        payload.AddRange(BitConverter.GetBytes(namex));
-        payload.AddRange(BitConverter.GetBytes(namey));
-        payload.AddRange(BitConverter.GetBytes(length));
+        payload.AddRange(BitConverter.GetBytes(rgnSize));
+        payload.AddRange(BitConverter.GetBytes(treSize));
+        payload.AddRange(BitConverter.GetBytes(lblSize));
         payload.Add((byte)1);
         return this.Build();
     }
