@@ -22,80 +22,80 @@ public sealed partial class MainForm
 		this.currentScale = 1f;
 		this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 		this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
+		this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.saveAsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.closeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 		this.recentFilesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-		this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem7 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem9 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem10 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem11 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem12 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem13 = new System.Windows.Forms.ToolStripMenuItem();
-		this.toolStripMenuItem14 = new System.Windows.Forms.ToolStripMenuItem();
+		this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.mapMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.createMapMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.mapSettingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.zoomInMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.zoomOutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.zoomResetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+		this.readmeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
-		this.toolStripMenuItem21 = new System.Windows.Forms.ToolStripMenuItem();
+		this.checkForUpdatesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 		this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
 		this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-		this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-		this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
+		this.openButton = new System.Windows.Forms.ToolStripButton();
+		this.saveButton = new System.Windows.Forms.ToolStripButton();
 		this.CloseButton = new System.Windows.Forms.ToolStripButton();
-		this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
+		this.createMapButton = new System.Windows.Forms.ToolStripButton();
 		this.toolStrip2 = new System.Windows.Forms.ToolStrip();
-		this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
-		this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
-		this.toolStripButton6 = new System.Windows.Forms.ToolStripButton();
+		this.zoomInButton = new System.Windows.Forms.ToolStripButton();
+		this.zoomOutButton = new System.Windows.Forms.ToolStripButton();
+		this.zoomResetButton = new System.Windows.Forms.ToolStripButton();
 		this.toolStrip3 = new System.Windows.Forms.ToolStrip();
-		this.toolStripTextBox1 = new System.Windows.Forms.ToolStripTextBox();
+		this.filterTextBox = new System.Windows.Forms.ToolStripTextBox();
 		this.ClearFilterButton = new System.Windows.Forms.ToolStripButton();
 		this.mapPanel = new System.Windows.Forms.Panel();
 		this.mapSurface = new MapSurface();
 		this.panel3 = new System.Windows.Forms.Panel();
 		this.mapView = new MapView(this);
 		this.tabControl1 = new System.Windows.Forms.TabControl();
-		this.tabPage1 = new System.Windows.Forms.TabPage();
-		this.objectListView1 = new ObjectListView();
-		this.olvColumn1 = new OLVColumn();
-		this.olvColumn2 = new OLVColumn();
-		this.olvColumn3 = new OLVColumn();
+		this.tracksTabPage = new System.Windows.Forms.TabPage();
+		this.trackListView = new ObjectListView();
+		this.trackNameColumn = new OLVColumn();
+		this.lineTypeColumn = new OLVColumn();
+		this.pointsColumn = new OLVColumn();
 		this.panel1 = new System.Windows.Forms.Panel();
 		this.label1 = new System.Windows.Forms.Label();
-		this.textBox1 = new System.Windows.Forms.TextBox();
+		this.trackNameTextBox = new System.Windows.Forms.TextBox();
 		this.label2 = new System.Windows.Forms.Label();
 		this.symbolComboBox = new System.Windows.Forms.ComboBox();
-		this.button1 = new System.Windows.Forms.Button();
-		this.button2 = new System.Windows.Forms.Button();
-		this.tabPage2 = new System.Windows.Forms.TabPage();
-		this.objectListView2 = new ObjectListView();
-		this.olvColumn5 = new OLVColumn();
-		this.olvColumn6 = new OLVColumn();
-		this.olvColumn7 = new OLVColumn();
+		this.applyTrackButton = new System.Windows.Forms.Button();
+		this.removeTrackButton = new System.Windows.Forms.Button();
+		this.waypointsTabPage = new System.Windows.Forms.TabPage();
+		this.waypointListView = new ObjectListView();
+		this.waypointNameColumn = new OLVColumn();
+		this.elevationColumn = new OLVColumn();
+		this.timeColumn = new OLVColumn();
 		this.panel2 = new System.Windows.Forms.Panel();
 		this.label3 = new System.Windows.Forms.Label();
-		this.textBox3 = new System.Windows.Forms.TextBox();
+		this.waypointNameTextBox = new System.Windows.Forms.TextBox();
 		this.label4 = new System.Windows.Forms.Label();
-		this.comboBox1 = new System.Windows.Forms.ComboBox();
+		this.waypointSymbolComboBox = new System.Windows.Forms.ComboBox();
 		this.label5 = new System.Windows.Forms.Label();
-		this.textBox4 = new System.Windows.Forms.TextBox();
+		this.elevationTextBox = new System.Windows.Forms.TextBox();
 		this.label6 = new System.Windows.Forms.Label();
-		this.textBox5 = new System.Windows.Forms.TextBox();
+		this.commentTextBox = new System.Windows.Forms.TextBox();
 		this.label7 = new System.Windows.Forms.Label();
-		this.textBox6 = new System.Windows.Forms.TextBox();
-		this.checkBox1 = new System.Windows.Forms.CheckBox();
-		this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
-		this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-		this.button3 = new System.Windows.Forms.Button();
-		this.button4 = new System.Windows.Forms.Button();
-		this.button5 = new System.Windows.Forms.Button();
-		this.label9 = new System.Windows.Forms.Label();
-		this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
-		this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+		this.descriptionTextBox = new System.Windows.Forms.TextBox();
+		this.timeCheckBox = new System.Windows.Forms.CheckBox();
+		this.datePicker = new System.Windows.Forms.DateTimePicker();
+		this.timePicker = new System.Windows.Forms.DateTimePicker();
+		this.addWaypointButton = new System.Windows.Forms.Button();
+		this.applyWaypointButton = new System.Windows.Forms.Button();
+		this.removeWaypointButton = new System.Windows.Forms.Button();
+		this.addWaypointHintLabel = new System.Windows.Forms.Label();
+		this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+		this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
 		this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 		this.automaticUpdater1 = new AutomaticUpdater();
 		this.menuStrip1.SuspendLayout();
@@ -107,73 +107,73 @@ public sealed partial class MainForm
 		// 
 		// menuStrip1
 		// 
-		this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.toolStripMenuItem9, this.toolStripMenuItem6, this.toolStripMenuItem13 });
+		this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.viewMenuItem, this.mapMenuItem, this.helpMenuItem });
 		this.menuStrip1.Name = "menuStrip1";
-		this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem1, this.toolStripMenuItem2, this.toolStripMenuItem3, this.toolStripMenuItem4, this.toolStripSeparator1, this.recentFilesMenuItem, this.toolStripSeparator2, this.toolStripMenuItem5 });
+		this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.openMenuItem, this.saveMenuItem, this.saveAsMenuItem, this.closeMenuItem, this.toolStripSeparator1, this.recentFilesMenuItem, this.toolStripSeparator2, this.exitMenuItem });
 		this.fileMenuItem.Text = "&File";
-		this.toolStripMenuItem1.Text = "&Open...";
-		this.toolStripMenuItem1.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O;
-		this.toolStripMenuItem1.Click += new System.EventHandler(this.OpenMenuItem_Click);
-		this.toolStripMenuItem2.Text = "&Save";
-		this.toolStripMenuItem2.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
-		this.toolStripMenuItem2.Click += new System.EventHandler(this.SaveMenuItem_Click);
-		this.toolStripMenuItem3.Text = "Save &as...";
-		this.toolStripMenuItem3.Click += new System.EventHandler(this.SaveAsMenuItem_Click);
-		this.toolStripMenuItem4.Text = "&Close";
-		this.toolStripMenuItem4.Click += new System.EventHandler(this.CloseMenuItem_Click);
+		this.openMenuItem.Text = "&Open...";
+		this.openMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O;
+		this.openMenuItem.Click += new System.EventHandler(this.OpenMenuItem_Click);
+		this.saveMenuItem.Text = "&Save";
+		this.saveMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S;
+		this.saveMenuItem.Click += new System.EventHandler(this.SaveMenuItem_Click);
+		this.saveAsMenuItem.Text = "Save &as...";
+		this.saveAsMenuItem.Click += new System.EventHandler(this.SaveAsMenuItem_Click);
+		this.closeMenuItem.Text = "&Close";
+		this.closeMenuItem.Click += new System.EventHandler(this.CloseMenuItem_Click);
 		this.recentFilesMenuItem.Text = "Recent files";
-		this.toolStripMenuItem5.Text = "E&xit";
-		this.toolStripMenuItem5.Click += new System.EventHandler(this.ExitMenuItem_Click);
-		this.toolStripMenuItem6.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem7, this.toolStripMenuItem8 });
-		this.toolStripMenuItem6.Text = "&Map";
-		this.toolStripMenuItem7.Text = "&Create map";
-		this.toolStripMenuItem7.Click += new System.EventHandler(this.CreateMapMenuItem_Click);
-		this.toolStripMenuItem8.Text = "Map &settings...";
-		this.toolStripMenuItem8.Click += new System.EventHandler(this.MapSettingsMenuItem_Click);
-		this.toolStripMenuItem9.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem10, this.toolStripMenuItem11, this.toolStripMenuItem12 });
-		this.toolStripMenuItem9.Text = "&View";
-		this.toolStripMenuItem10.Text = "Zoom &in";
-		this.toolStripMenuItem10.Click += new System.EventHandler(this.ZoomInMenuItem_Click);
-		this.toolStripMenuItem11.Text = "Zoom &out";
-		this.toolStripMenuItem11.Click += new System.EventHandler(this.ZoomOutMenuItem_Click);
-		this.toolStripMenuItem12.Text = "&100 %";
-		this.toolStripMenuItem12.Click += new System.EventHandler(this.ZoomResetMenuItem_Click);
-		this.toolStripMenuItem13.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripMenuItem14, this.toolStripSeparator5, this.toolStripMenuItem21 });
-		this.toolStripMenuItem13.Text = "&Help";
-		this.toolStripMenuItem14.Text = "&Readme";
-		this.toolStripMenuItem14.Click += new System.EventHandler(this.ReadmeMenuItem_Click);
-		this.toolStripMenuItem21.Text = "Check for &updates";
-		this.toolStripMenuItem21.Click += new System.EventHandler(this.CheckForUpdatesMenuItem_Click);
+		this.exitMenuItem.Text = "E&xit";
+		this.exitMenuItem.Click += new System.EventHandler(this.ExitMenuItem_Click);
+		this.mapMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.createMapMenuItem, this.mapSettingsMenuItem });
+		this.mapMenuItem.Text = "&Map";
+		this.createMapMenuItem.Text = "&Create map";
+		this.createMapMenuItem.Click += new System.EventHandler(this.CreateMapMenuItem_Click);
+		this.mapSettingsMenuItem.Text = "Map &settings...";
+		this.mapSettingsMenuItem.Click += new System.EventHandler(this.MapSettingsMenuItem_Click);
+		this.viewMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.zoomInMenuItem, this.zoomOutMenuItem, this.zoomResetMenuItem });
+		this.viewMenuItem.Text = "&View";
+		this.zoomInMenuItem.Text = "Zoom &in";
+		this.zoomInMenuItem.Click += new System.EventHandler(this.ZoomInMenuItem_Click);
+		this.zoomOutMenuItem.Text = "Zoom &out";
+		this.zoomOutMenuItem.Click += new System.EventHandler(this.ZoomOutMenuItem_Click);
+		this.zoomResetMenuItem.Text = "&100 %";
+		this.zoomResetMenuItem.Click += new System.EventHandler(this.ZoomResetMenuItem_Click);
+		this.helpMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.readmeMenuItem, this.toolStripSeparator5, this.checkForUpdatesMenuItem });
+		this.helpMenuItem.Text = "&Help";
+		this.readmeMenuItem.Text = "&Readme";
+		this.readmeMenuItem.Click += new System.EventHandler(this.ReadmeMenuItem_Click);
+		this.checkForUpdatesMenuItem.Text = "Check for &updates";
+		this.checkForUpdatesMenuItem.Click += new System.EventHandler(this.CheckForUpdatesMenuItem_Click);
 		// 
 		// toolStrip1, toolStrip2, toolStrip3
 		// 
-		this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripButton1, this.toolStripButton2, this.CloseButton, this.toolStripButton3 });
+		this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.openButton, this.saveButton, this.CloseButton, this.createMapButton });
 		this.toolStrip1.Location = new System.Drawing.Point(3, 0);
 		this.toolStrip1.Name = "toolStrip1";
-		this.toolStripButton1.Text = "Open";
-		this.toolStripButton1.Click += new System.EventHandler(this.OpenMenuItem_Click);
-		this.toolStripButton2.Text = "Save";
-		this.toolStripButton2.Click += new System.EventHandler(this.SaveMenuItem_Click);
+		this.openButton.Text = "Open";
+		this.openButton.Click += new System.EventHandler(this.OpenMenuItem_Click);
+		this.saveButton.Text = "Save";
+		this.saveButton.Click += new System.EventHandler(this.SaveMenuItem_Click);
 		this.CloseButton.Text = "Close";
 		this.CloseButton.Click += new System.EventHandler(this.CloseMenuItem_Click);
-		this.toolStripButton3.Text = "Create map";
-		this.toolStripButton3.Click += new System.EventHandler(this.CreateMapMenuItem_Click);
-		this.toolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripButton4, this.toolStripButton5, this.toolStripButton6 });
+		this.createMapButton.Text = "Create map";
+		this.createMapButton.Click += new System.EventHandler(this.CreateMapMenuItem_Click);
+		this.toolStrip2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.zoomInButton, this.zoomOutButton, this.zoomResetButton });
 		this.toolStrip2.Location = new System.Drawing.Point(300, 0);
 		this.toolStrip2.Name = "toolStrip2";
-		this.toolStripButton4.Text = "Zoom in";
-		this.toolStripButton4.Click += new System.EventHandler(this.ZoomInMenuItem_Click);
-		this.toolStripButton5.Text = "Zoom out";
-		this.toolStripButton5.Click += new System.EventHandler(this.ZoomOutMenuItem_Click);
-		this.toolStripButton6.Text = "100 %";
-		this.toolStripButton6.Click += new System.EventHandler(this.ZoomResetMenuItem_Click);
-		this.toolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripTextBox1, this.ClearFilterButton });
+		this.zoomInButton.Text = "Zoom in";
+		this.zoomInButton.Click += new System.EventHandler(this.ZoomInMenuItem_Click);
+		this.zoomOutButton.Text = "Zoom out";
+		this.zoomOutButton.Click += new System.EventHandler(this.ZoomOutMenuItem_Click);
+		this.zoomResetButton.Text = "100 %";
+		this.zoomResetButton.Click += new System.EventHandler(this.ZoomResetMenuItem_Click);
+		this.toolStrip3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterTextBox, this.ClearFilterButton });
 		this.toolStrip3.Location = new System.Drawing.Point(520, 0);
 		this.toolStrip3.Name = "toolStrip3";
-		this.toolStripTextBox1.Size = new System.Drawing.Size(160, 25);
-		this.toolStripTextBox1.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
-		this.toolStripTextBox1.ToolTipText = "Filter the lists by name";
-		this.toolStripTextBox1.TextChanged += new System.EventHandler(this.FilterTextBox_TextChanged);
+		this.filterTextBox.Size = new System.Drawing.Size(160, 25);
+		this.filterTextBox.TextBox.MinimumSize = new System.Drawing.Size(160, 0);
+		this.filterTextBox.ToolTipText = "Filter the lists by name";
+		this.filterTextBox.TextChanged += new System.EventHandler(this.FilterTextBox_TextChanged);
 		this.ClearFilterButton.Text = "Clear filter";
 		this.ClearFilterButton.Click += new System.EventHandler(this.ClearFilterButton_Click);
 		// 
@@ -213,41 +213,41 @@ public sealed partial class MainForm
 		this.mapView.Name = "mapView";
 		this.mapView.Size = new System.Drawing.Size(340, 200);
 		this.mapView.Resize += new System.EventHandler(this.mapView_Resize);
-		this.tabControl1.Controls.Add(this.tabPage1);
-		this.tabControl1.Controls.Add(this.tabPage2);
+		this.tabControl1.Controls.Add(this.tracksTabPage);
+		this.tabControl1.Controls.Add(this.waypointsTabPage);
 		this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
 		this.tabControl1.Name = "tabControl1";
 		// 
-		// tabPage1: tracks
+		// tracksTabPage: tracks
 		// 
-		this.tabPage1.Text = "Tracks";
-		this.tabPage1.Name = "tabPage1";
-		this.tabPage1.Controls.Add(this.objectListView1);
-		this.tabPage1.Controls.Add(this.panel1);
-		this.objectListView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.olvColumn1, this.olvColumn2, this.olvColumn3 });
-		this.objectListView1.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.objectListView1.Name = "objectListView1";
-		this.objectListView1.SmallImageList = new System.Windows.Forms.ImageList { ImageSize = new System.Drawing.Size(70, 8), ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit };
-		this.objectListView1.SelectedIndexChanged += new System.EventHandler(this.objectListView1_SelectedIndexChanged);
-		this.olvColumn1.Text = "Name";
-		this.olvColumn1.Width = 170;
-		this.olvColumn1.AspectGetter = row => ((Track)row).TrackName;
-		this.olvColumn1.ImageGetter = row => PathSymbols.GetSymbolImage(((Track)row).TrackType);
-		this.olvColumn2.Text = "Line type";
-		this.olvColumn2.Width = 100;
-		this.olvColumn2.AspectGetter = row => PathSymbols.GetSymbolName(((Track)row).TrackType);
-		this.olvColumn3.Text = "Points";
-		this.olvColumn3.Width = 50;
-		this.olvColumn3.AspectGetter = row => ((Track)row).Trackpoints.Count;
+		this.tracksTabPage.Text = "Tracks";
+		this.tracksTabPage.Name = "tracksTabPage";
+		this.tracksTabPage.Controls.Add(this.trackListView);
+		this.tracksTabPage.Controls.Add(this.panel1);
+		this.trackListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.trackNameColumn, this.lineTypeColumn, this.pointsColumn });
+		this.trackListView.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.trackListView.Name = "trackListView";
+		this.trackListView.SmallImageList = new System.Windows.Forms.ImageList { ImageSize = new System.Drawing.Size(70, 8), ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit };
+		this.trackListView.SelectedIndexChanged += new System.EventHandler(this.trackListView_SelectedIndexChanged);
+		this.trackNameColumn.Text = "Name";
+		this.trackNameColumn.Width = 170;
+		this.trackNameColumn.AspectGetter = row => ((Track)row).TrackName;
+		this.trackNameColumn.ImageGetter = row => PathSymbols.GetSymbolImage(((Track)row).TrackType);
+		this.lineTypeColumn.Text = "Line type";
+		this.lineTypeColumn.Width = 100;
+		this.lineTypeColumn.AspectGetter = row => PathSymbols.GetSymbolName(((Track)row).TrackType);
+		this.pointsColumn.Text = "Points";
+		this.pointsColumn.Width = 50;
+		this.pointsColumn.AspectGetter = row => ((Track)row).Trackpoints.Count;
 		this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
 		this.panel1.Name = "panel1";
 		this.panel1.Size = new System.Drawing.Size(330, 96);
-		this.panel1.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.textBox1, this.label2, this.symbolComboBox, this.button1, this.button2 });
+		this.panel1.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.trackNameTextBox, this.label2, this.symbolComboBox, this.applyTrackButton, this.removeTrackButton });
 		this.label1.Location = new System.Drawing.Point(4, 8);
 		this.label1.Size = new System.Drawing.Size(70, 20);
 		this.label1.Text = "Name:";
-		this.textBox1.Location = new System.Drawing.Point(80, 5);
-		this.textBox1.Size = new System.Drawing.Size(240, 20);
+		this.trackNameTextBox.Location = new System.Drawing.Point(80, 5);
+		this.trackNameTextBox.Size = new System.Drawing.Size(240, 20);
 		this.label2.Location = new System.Drawing.Point(4, 36);
 		this.label2.Size = new System.Drawing.Size(70, 20);
 		this.label2.Text = "Line type:";
@@ -257,103 +257,103 @@ public sealed partial class MainForm
 		this.symbolComboBox.Location = new System.Drawing.Point(80, 33);
 		this.symbolComboBox.Name = "symbolComboBox";
 		this.symbolComboBox.Size = new System.Drawing.Size(240, 21);
-		this.button1.Location = new System.Drawing.Point(80, 62);
-		this.button1.Size = new System.Drawing.Size(75, 25);
-		this.button1.Text = "Apply";
-		this.button1.Click += new System.EventHandler(this.ApplyTrackButton_Click);
-		this.button2.Location = new System.Drawing.Point(165, 62);
-		this.button2.Size = new System.Drawing.Size(75, 25);
-		this.button2.Text = "Remove";
-		this.button2.Click += new System.EventHandler(this.RemoveTrackButton_Click);
+		this.applyTrackButton.Location = new System.Drawing.Point(80, 62);
+		this.applyTrackButton.Size = new System.Drawing.Size(75, 25);
+		this.applyTrackButton.Text = "Apply";
+		this.applyTrackButton.Click += new System.EventHandler(this.ApplyTrackButton_Click);
+		this.removeTrackButton.Location = new System.Drawing.Point(165, 62);
+		this.removeTrackButton.Size = new System.Drawing.Size(75, 25);
+		this.removeTrackButton.Text = "Remove";
+		this.removeTrackButton.Click += new System.EventHandler(this.RemoveTrackButton_Click);
 		// 
-		// tabPage2: waypoints
+		// waypointsTabPage: waypoints
 		// 
-		this.tabPage2.Text = "Waypoints";
-		this.tabPage2.Name = "tabPage2";
-		this.tabPage2.Controls.Add(this.objectListView2);
-		this.tabPage2.Controls.Add(this.panel2);
-		this.objectListView2.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.olvColumn5, this.olvColumn6, this.olvColumn7 });
-		this.objectListView2.Dock = System.Windows.Forms.DockStyle.Fill;
-		this.objectListView2.Name = "objectListView2";
-		this.objectListView2.SmallImageList = new System.Windows.Forms.ImageList { ImageSize = new System.Drawing.Size(24, 24), ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit };
-		this.objectListView2.SelectedIndexChanged += new System.EventHandler(this.objectListView2_SelectedIndexChanged);
-		this.olvColumn5.Text = "Name";
-		this.olvColumn5.Width = 150;
-		this.olvColumn5.AspectGetter = row => ((PointOfInterest)row).PoiName;
-		this.olvColumn5.ImageGetter = row => ((PointOfInterest)row).Image;
-		this.olvColumn6.Text = "Elevation";
-		this.olvColumn6.Width = 60;
-		this.olvColumn6.AspectGetter = row => ((PointOfInterest)row).Elevation;
-		this.olvColumn7.Text = "Time";
-		this.olvColumn7.Width = 110;
-		this.olvColumn7.AspectGetter = row => ((PointOfInterest)row).Time;
+		this.waypointsTabPage.Text = "Waypoints";
+		this.waypointsTabPage.Name = "waypointsTabPage";
+		this.waypointsTabPage.Controls.Add(this.waypointListView);
+		this.waypointsTabPage.Controls.Add(this.panel2);
+		this.waypointListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.waypointNameColumn, this.elevationColumn, this.timeColumn });
+		this.waypointListView.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.waypointListView.Name = "waypointListView";
+		this.waypointListView.SmallImageList = new System.Windows.Forms.ImageList { ImageSize = new System.Drawing.Size(24, 24), ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit };
+		this.waypointListView.SelectedIndexChanged += new System.EventHandler(this.waypointListView_SelectedIndexChanged);
+		this.waypointNameColumn.Text = "Name";
+		this.waypointNameColumn.Width = 150;
+		this.waypointNameColumn.AspectGetter = row => ((PointOfInterest)row).PoiName;
+		this.waypointNameColumn.ImageGetter = row => ((PointOfInterest)row).Image;
+		this.elevationColumn.Text = "Elevation";
+		this.elevationColumn.Width = 60;
+		this.elevationColumn.AspectGetter = row => ((PointOfInterest)row).Elevation;
+		this.timeColumn.Text = "Time";
+		this.timeColumn.Width = 110;
+		this.timeColumn.AspectGetter = row => ((PointOfInterest)row).Time;
 		this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
 		this.panel2.Name = "panel2";
 		this.panel2.Size = new System.Drawing.Size(330, 230);
-		this.panel2.Controls.AddRange(new System.Windows.Forms.Control[] { this.label3, this.textBox3, this.label4, this.comboBox1, this.label5, this.textBox4, this.label6, this.textBox5, this.label7, this.textBox6, this.checkBox1, this.dateTimePicker1, this.dateTimePicker2, this.button3, this.button4, this.button5, this.label9 });
+		this.panel2.Controls.AddRange(new System.Windows.Forms.Control[] { this.label3, this.waypointNameTextBox, this.label4, this.waypointSymbolComboBox, this.label5, this.elevationTextBox, this.label6, this.commentTextBox, this.label7, this.descriptionTextBox, this.timeCheckBox, this.datePicker, this.timePicker, this.addWaypointButton, this.applyWaypointButton, this.removeWaypointButton, this.addWaypointHintLabel });
 		this.label3.Location = new System.Drawing.Point(4, 8);
 		this.label3.Size = new System.Drawing.Size(70, 20);
 		this.label3.Text = "Name:";
-		this.textBox3.Location = new System.Drawing.Point(80, 5);
-		this.textBox3.Size = new System.Drawing.Size(240, 20);
+		this.waypointNameTextBox.Location = new System.Drawing.Point(80, 5);
+		this.waypointNameTextBox.Size = new System.Drawing.Size(240, 20);
 		this.label4.Location = new System.Drawing.Point(4, 38);
 		this.label4.Size = new System.Drawing.Size(70, 20);
 		this.label4.Text = "Symbol:";
-		this.comboBox1.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
-		this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-		this.comboBox1.ItemHeight = 26;
-		this.comboBox1.Items.AddRange(new List<string>(IconCatalog.IconIndex.Keys).ToArray());
-		this.comboBox1.Location = new System.Drawing.Point(80, 32);
-		this.comboBox1.Size = new System.Drawing.Size(240, 32);
-		this.comboBox1.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox1_DrawItem);
+		this.waypointSymbolComboBox.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawFixed;
+		this.waypointSymbolComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+		this.waypointSymbolComboBox.ItemHeight = 26;
+		this.waypointSymbolComboBox.Items.AddRange(new List<string>(IconCatalog.IconIndex.Keys).ToArray());
+		this.waypointSymbolComboBox.Location = new System.Drawing.Point(80, 32);
+		this.waypointSymbolComboBox.Size = new System.Drawing.Size(240, 32);
+		this.waypointSymbolComboBox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.waypointSymbolComboBox_DrawItem);
 		this.label5.Location = new System.Drawing.Point(4, 71);
 		this.label5.Size = new System.Drawing.Size(70, 20);
 		this.label5.Text = "Elevation:";
-		this.textBox4.Location = new System.Drawing.Point(80, 68);
-		this.textBox4.Size = new System.Drawing.Size(240, 20);
+		this.elevationTextBox.Location = new System.Drawing.Point(80, 68);
+		this.elevationTextBox.Size = new System.Drawing.Size(240, 20);
 		this.label6.Location = new System.Drawing.Point(4, 97);
 		this.label6.Size = new System.Drawing.Size(70, 20);
 		this.label6.Text = "Comment:";
-		this.textBox5.Location = new System.Drawing.Point(80, 94);
-		this.textBox5.Size = new System.Drawing.Size(240, 20);
+		this.commentTextBox.Location = new System.Drawing.Point(80, 94);
+		this.commentTextBox.Size = new System.Drawing.Size(240, 20);
 		this.label7.Location = new System.Drawing.Point(4, 123);
 		this.label7.Size = new System.Drawing.Size(70, 20);
 		this.label7.Text = "Description:";
-		this.textBox6.Location = new System.Drawing.Point(80, 120);
-		this.textBox6.Size = new System.Drawing.Size(240, 20);
-		this.checkBox1.Location = new System.Drawing.Point(4, 147);
-		this.checkBox1.Size = new System.Drawing.Size(70, 20);
-		this.checkBox1.Text = "Time:";
-		this.dateTimePicker1.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-		this.dateTimePicker1.Location = new System.Drawing.Point(80, 146);
-		this.dateTimePicker1.Size = new System.Drawing.Size(115, 20);
-		this.dateTimePicker2.Format = System.Windows.Forms.DateTimePickerFormat.Time;
-		this.dateTimePicker2.ShowUpDown = true;
-		this.dateTimePicker2.Location = new System.Drawing.Point(205, 146);
-		this.dateTimePicker2.Size = new System.Drawing.Size(115, 20);
-		this.button3.Location = new System.Drawing.Point(4, 176);
-		this.button3.Size = new System.Drawing.Size(100, 25);
-		this.button3.Text = "Add on map";
-		this.toolTip1.SetToolTip(this.button3, "Then click on the map where the waypoint goes");
-		this.button3.Click += new System.EventHandler(this.AddWaypointButton_Click);
-		this.button4.Location = new System.Drawing.Point(112, 176);
-		this.button4.Size = new System.Drawing.Size(75, 25);
-		this.button4.Text = "Apply";
-		this.button4.Click += new System.EventHandler(this.ApplyWaypointButton_Click);
-		this.button5.Location = new System.Drawing.Point(195, 176);
-		this.button5.Size = new System.Drawing.Size(75, 25);
-		this.button5.Text = "Remove";
-		this.button5.Click += new System.EventHandler(this.RemoveWaypointButton_Click);
-		this.label9.Location = new System.Drawing.Point(4, 206);
-		this.label9.Size = new System.Drawing.Size(320, 20);
-		this.label9.Text = "Click on the map where the new waypoint goes.";
-		this.label9.Visible = false;
+		this.descriptionTextBox.Location = new System.Drawing.Point(80, 120);
+		this.descriptionTextBox.Size = new System.Drawing.Size(240, 20);
+		this.timeCheckBox.Location = new System.Drawing.Point(4, 147);
+		this.timeCheckBox.Size = new System.Drawing.Size(70, 20);
+		this.timeCheckBox.Text = "Time:";
+		this.datePicker.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+		this.datePicker.Location = new System.Drawing.Point(80, 146);
+		this.datePicker.Size = new System.Drawing.Size(115, 20);
+		this.timePicker.Format = System.Windows.Forms.DateTimePickerFormat.Time;
+		this.timePicker.ShowUpDown = true;
+		this.timePicker.Location = new System.Drawing.Point(205, 146);
+		this.timePicker.Size = new System.Drawing.Size(115, 20);
+		this.addWaypointButton.Location = new System.Drawing.Point(4, 176);
+		this.addWaypointButton.Size = new System.Drawing.Size(100, 25);
+		this.addWaypointButton.Text = "Add on map";
+		this.toolTip1.SetToolTip(this.addWaypointButton, "Then click on the map where the waypoint goes");
+		this.addWaypointButton.Click += new System.EventHandler(this.AddWaypointButton_Click);
+		this.applyWaypointButton.Location = new System.Drawing.Point(112, 176);
+		this.applyWaypointButton.Size = new System.Drawing.Size(75, 25);
+		this.applyWaypointButton.Text = "Apply";
+		this.applyWaypointButton.Click += new System.EventHandler(this.ApplyWaypointButton_Click);
+		this.removeWaypointButton.Location = new System.Drawing.Point(195, 176);
+		this.removeWaypointButton.Size = new System.Drawing.Size(75, 25);
+		this.removeWaypointButton.Text = "Remove";
+		this.removeWaypointButton.Click += new System.EventHandler(this.RemoveWaypointButton_Click);
+		this.addWaypointHintLabel.Location = new System.Drawing.Point(4, 206);
+		this.addWaypointHintLabel.Size = new System.Drawing.Size(320, 20);
+		this.addWaypointHintLabel.Text = "Click on the map where the new waypoint goes.";
+		this.addWaypointHintLabel.Visible = false;
 		// 
 		// dialogs and updater
 		// 
-		this.openFileDialog1.Filter = "GPX files (*.gpx)|*.gpx|All files (*.*)|*.*";
-		this.saveFileDialog1.Filter = "GPX files (*.gpx)|*.gpx|All files (*.*)|*.*";
-		this.saveFileDialog1.DefaultExt = "gpx";
+		this.openFileDialog.Filter = "GPX files (*.gpx)|*.gpx|All files (*.*)|*.*";
+		this.saveFileDialog.Filter = "GPX files (*.gpx)|*.gpx|All files (*.*)|*.*";
+		this.saveFileDialog.DefaultExt = "gpx";
 		this.automaticUpdater1.ContainerForm = this;
 		this.automaticUpdater1.CheckingFailed += new FailHandler(this.automaticUpdater1_CheckingFailed);
 		// 
@@ -422,8 +422,8 @@ public sealed partial class MainForm
 
 	private void ShowGpxFile()
 	{
-		this.objectListView1.SetObjects(this.gpxFile == null ? null : this.gpxFile.Tracks);
-		this.objectListView2.SetObjects(this.gpxFile == null ? null : this.gpxFile.Waypoints);
+		this.trackListView.SetObjects(this.gpxFile == null ? null : this.gpxFile.Tracks);
+		this.waypointListView.SetObjects(this.gpxFile == null ? null : this.gpxFile.Waypoints);
 		this.mapSurface.LoadRoute(this.gpxFile);
 		this.mapView.LoadRoute(this.gpxFile);
 		this.mapSurface.Invalidate();
@@ -451,9 +451,9 @@ public sealed partial class MainForm
 
 	private void OpenMenuItem_Click(object sender, EventArgs e)
 	{
-		if (this.ConfirmLoseChanges() && this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
+		if (this.ConfirmLoseChanges() && this.openFileDialog.ShowDialog(this) == DialogResult.OK)
 		{
-			this.OpenFile(this.openFileDialog1.FileName);
+			this.OpenFile(this.openFileDialog.FileName);
 		}
 	}
 
@@ -471,11 +471,11 @@ public sealed partial class MainForm
 		{
 			return;
 		}
-		this.saveFileDialog1.FileName = Path.GetFileName(this.gpxFile.XmlFile);
-		if (this.saveFileDialog1.ShowDialog(this) == DialogResult.OK)
+		this.saveFileDialog.FileName = Path.GetFileName(this.gpxFile.XmlFile);
+		if (this.saveFileDialog.ShowDialog(this) == DialogResult.OK)
 		{
-			this.gpxFile.SaveAs(this.saveFileDialog1.FileName);
-			this.recentFiles.AddFile(this.saveFileDialog1.FileName);
+			this.gpxFile.SaveAs(this.saveFileDialog.FileName);
+			this.recentFiles.AddFile(this.saveFileDialog.FileName);
 			this.UpdateTitle();
 		}
 	}
@@ -486,7 +486,7 @@ public sealed partial class MainForm
 		{
 			this.gpxFile = null;
 			this.addingWaypoint = false;
-			this.label9.Visible = false;
+			this.addWaypointHintLabel.Visible = false;
 			this.mapSurface.Cursor = Cursors.Default;
 			this.ShowGpxFile();
 		}
@@ -595,12 +595,12 @@ public sealed partial class MainForm
 
 	internal void findTrackOnList(Track t, bool highlight, bool exclusive)
 	{
-		this.FindOnList(this.tabPage1, this.objectListView1, t, highlight, exclusive);
+		this.FindOnList(this.tracksTabPage, this.trackListView, t, highlight, exclusive);
 	}
 
 	internal void unHighlightTrack(Track t)
 	{
-		this.UnselectOnList(this.objectListView1, t);
+		this.UnselectOnList(this.trackListView, t);
 	}
 
 	internal void displayTrackOnImage(Track t, bool highlight)
@@ -621,12 +621,12 @@ public sealed partial class MainForm
 
 	internal void findPoiOnList(PointOfInterest p, bool highlight, bool exclusive)
 	{
-		this.FindOnList(this.tabPage2, this.objectListView2, p, highlight, exclusive);
+		this.FindOnList(this.waypointsTabPage, this.waypointListView, p, highlight, exclusive);
 	}
 
 	internal void unHighlightPoi(PointOfInterest p)
 	{
-		this.UnselectOnList(this.objectListView2, p);
+		this.UnselectOnList(this.waypointListView, p);
 	}
 
 	internal void displayPoiOnImage(PointOfInterest p, bool highlight)
@@ -647,8 +647,8 @@ public sealed partial class MainForm
 		this.tabControl1.SelectedTab = page;
 		if (exclusive)
 		{
-			this.objectListView1.SelectedItems.Clear();
-			this.objectListView2.SelectedItems.Clear();
+			this.trackListView.SelectedItems.Clear();
+			this.waypointListView.SelectedItems.Clear();
 		}
 		ListViewItem item = list.ModelToItem(model);
 		if (item != null)
@@ -678,12 +678,12 @@ public sealed partial class MainForm
 		{
 			return;
 		}
-		IList tracks = this.objectListView1.SelectedObjects;
+		IList tracks = this.trackListView.SelectedObjects;
 		foreach (Track track in this.gpxFile.Tracks)
 		{
 			track.ShowHighlight = tracks.Contains(track);
 		}
-		IList waypoints = this.objectListView2.SelectedObjects;
+		IList waypoints = this.waypointListView.SelectedObjects;
 		foreach (PointOfInterest poi in this.gpxFile.Waypoints)
 		{
 			poi.isHighlighted = waypoints.Contains(poi);
@@ -691,50 +691,50 @@ public sealed partial class MainForm
 		this.mapSurface.Invalidate();
 	}
 
-	private void objectListView1_SelectedIndexChanged(object sender, EventArgs e)
+	private void trackListView_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		this.UpdateHighlights();
-		Track track = this.objectListView1.SelectedObject as Track;
+		Track track = this.trackListView.SelectedObject as Track;
 		if (track != null)
 		{
-			this.textBox1.Text = track.TrackName;
+			this.trackNameTextBox.Text = track.TrackName;
 			this.symbolComboBox.SelectedItem = track.TrackType;
 		}
 	}
 
-	private void objectListView2_SelectedIndexChanged(object sender, EventArgs e)
+	private void waypointListView_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		this.UpdateHighlights();
-		PointOfInterest poi = this.objectListView2.SelectedObject as PointOfInterest;
+		PointOfInterest poi = this.waypointListView.SelectedObject as PointOfInterest;
 		if (poi == null)
 		{
 			return;
 		}
-		this.textBox3.Text = poi.PoiName;
-		this.comboBox1.SelectedItem = poi.PoiType;
-		this.textBox4.Text = poi.Elevation;
-		this.textBox5.Text = poi.Comment;
-		this.textBox6.Text = poi.Description;
+		this.waypointNameTextBox.Text = poi.PoiName;
+		this.waypointSymbolComboBox.SelectedItem = poi.PoiType;
+		this.elevationTextBox.Text = poi.Elevation;
+		this.commentTextBox.Text = poi.Comment;
+		this.descriptionTextBox.Text = poi.Description;
 		DateTime time;
-		this.checkBox1.Checked = DateTime.TryParse(poi.Time, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out time);
-		if (this.checkBox1.Checked)
+		this.timeCheckBox.Checked = DateTime.TryParse(poi.Time, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out time);
+		if (this.timeCheckBox.Checked)
 		{
-			this.dateTimePicker1.Value = time.Date;
-			this.dateTimePicker2.Value = time;
+			this.datePicker.Value = time.Date;
+			this.timePicker.Value = time;
 		}
 	}
 
 	private void FilterTextBox_TextChanged(object sender, EventArgs e)
 	{
-		string text = this.toolStripTextBox1.Text;
+		string text = this.filterTextBox.Text;
 		ModelFilter filter = text.Length == 0 ? null : new ModelFilter(row => (row is Track ? ((Track)row).TrackName : ((PointOfInterest)row).PoiName).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0);
-		this.objectListView1.ModelFilter = filter;
-		this.objectListView2.ModelFilter = filter;
+		this.trackListView.ModelFilter = filter;
+		this.waypointListView.ModelFilter = filter;
 	}
 
 	private void ClearFilterButton_Click(object sender, EventArgs e)
 	{
-		this.toolStripTextBox1.Text = string.Empty;
+		this.filterTextBox.Text = string.Empty;
 	}
 
 	// ---- Editing ----
@@ -747,12 +747,12 @@ public sealed partial class MainForm
 		}
 	}
 
-	private void comboBox1_DrawItem(object sender, DrawItemEventArgs e)
+	private void waypointSymbolComboBox_DrawItem(object sender, DrawItemEventArgs e)
 	{
 		e.DrawBackground();
 		if (e.Index >= 0)
 		{
-			string symbol = (string)this.comboBox1.Items[e.Index];
+			string symbol = (string)this.waypointSymbolComboBox.Items[e.Index];
 			IconCatalog.IconList.Draw(e.Graphics, e.Bounds.X + 1, e.Bounds.Y + 1, IconCatalog.IconList.Images.IndexOfKey(symbol));
 			TextRenderer.DrawText(e.Graphics, symbol, e.Font, new Point(e.Bounds.X + 30, e.Bounds.Y + 6), e.ForeColor);
 		}
@@ -760,14 +760,14 @@ public sealed partial class MainForm
 
 	private void ApplyTrackButton_Click(object sender, EventArgs e)
 	{
-		Track track = this.objectListView1.SelectedObject as Track;
+		Track track = this.trackListView.SelectedObject as Track;
 		if (track == null)
 		{
 			return;
 		}
-		if (track.TrackName != this.textBox1.Text)
+		if (track.TrackName != this.trackNameTextBox.Text)
 		{
-			track.TrackName = this.textBox1.Text;
+			track.TrackName = this.trackNameTextBox.Text;
 			this.mapSurface.SetTrackName(track, track.TrackName);
 			this.mapView.SetTrackName(track, track.TrackName);
 		}
@@ -777,14 +777,14 @@ public sealed partial class MainForm
 			this.mapSurface.SetTrackType(track, track.TrackType);
 			this.mapView.SetTrackType(track, track.TrackType);
 		}
-		this.objectListView1.RefreshObject(track);
+		this.trackListView.RefreshObject(track);
 		this.mapSurface.Invalidate();
 		this.mapView.Invalidate();
 	}
 
 	private void RemoveTrackButton_Click(object sender, EventArgs e)
 	{
-		Track track = this.objectListView1.SelectedObject as Track;
+		Track track = this.trackListView.SelectedObject as Track;
 		if (track != null)
 		{
 			this.gpxFile.RemoveTrack(track);
@@ -794,11 +794,11 @@ public sealed partial class MainForm
 
 	private string GetWaypointTime()
 	{
-		if (!this.checkBox1.Checked)
+		if (!this.timeCheckBox.Checked)
 		{
 			return string.Empty;
 		}
-		DateTime time = this.dateTimePicker1.Value.Date + this.dateTimePicker2.Value.TimeOfDay;
+		DateTime time = this.datePicker.Value.Date + this.timePicker.Value.TimeOfDay;
 		return time.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
 	}
 
@@ -807,7 +807,7 @@ public sealed partial class MainForm
 		if (this.gpxFile != null)
 		{
 			this.addingWaypoint = true;
-			this.label9.Visible = true;
+			this.addWaypointHintLabel.Visible = true;
 			this.mapSurface.Cursor = Cursors.Cross;
 		}
 	}
@@ -822,10 +822,10 @@ public sealed partial class MainForm
 			return false;
 		}
 		this.addingWaypoint = false;
-		this.label9.Visible = false;
+		this.addWaypointHintLabel.Visible = false;
 		this.mapSurface.Cursor = Cursors.Default;
 		PointF lonLat = this.mapSurface.ScreenToWorld(location, this.mapSurface.Width, this.mapSurface.Height);
-		PointOfInterest poi = this.gpxFile.AddWaypoint(lonLat, this.textBox3.Text, this.comboBox1.SelectedItem as string ?? GpxTypes.symTypeDefault, this.textBox4.Text, this.textBox5.Text, this.textBox6.Text, this.GetWaypointTime());
+		PointOfInterest poi = this.gpxFile.AddWaypoint(lonLat, this.waypointNameTextBox.Text, this.waypointSymbolComboBox.SelectedItem as string ?? GpxTypes.symTypeDefault, this.elevationTextBox.Text, this.commentTextBox.Text, this.descriptionTextBox.Text, this.GetWaypointTime());
 		this.gpxFile.Changed = true;
 		this.ShowGpxFile();
 		this.findPoiOnList(poi, true, true);
@@ -834,19 +834,19 @@ public sealed partial class MainForm
 
 	private void ApplyWaypointButton_Click(object sender, EventArgs e)
 	{
-		PointOfInterest poi = this.objectListView2.SelectedObject as PointOfInterest;
+		PointOfInterest poi = this.waypointListView.SelectedObject as PointOfInterest;
 		if (poi == null)
 		{
 			return;
 		}
-		poi.PoiName = this.textBox3.Text;
-		if (this.comboBox1.SelectedItem != null)
+		poi.PoiName = this.waypointNameTextBox.Text;
+		if (this.waypointSymbolComboBox.SelectedItem != null)
 		{
-			poi.PoiType = (string)this.comboBox1.SelectedItem;
+			poi.PoiType = (string)this.waypointSymbolComboBox.SelectedItem;
 		}
-		poi.Elevation = this.textBox4.Text;
-		poi.Comment = this.textBox5.Text;
-		poi.Description = this.textBox6.Text;
+		poi.Elevation = this.elevationTextBox.Text;
+		poi.Comment = this.commentTextBox.Text;
+		poi.Description = this.descriptionTextBox.Text;
 		poi.Time = this.GetWaypointTime();
 		this.gpxFile.Changed = true;
 		this.ShowGpxFile();
@@ -855,7 +855,7 @@ public sealed partial class MainForm
 
 	private void RemoveWaypointButton_Click(object sender, EventArgs e)
 	{
-		PointOfInterest poi = this.objectListView2.SelectedObject as PointOfInterest;
+		PointOfInterest poi = this.waypointListView.SelectedObject as PointOfInterest;
 		if (poi != null)
 		{
 			this.gpxFile.RemoveWaypoint(poi);
@@ -906,7 +906,7 @@ public sealed partial class MainForm
 	/// </summary>
 	internal void ReloadMapSourceSettings(bool reinstallMap)
 	{
-		this.objectListView1.BuildList();
+		this.trackListView.BuildList();
 		this.symbolComboBox.Refresh();
 		this.mapSurface.Invalidate();
 		this.mapView.Invalidate();

@@ -35,17 +35,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.ComponentModel.IContainer components;
 
-	private System.Windows.Forms.Button button1;
+	private System.Windows.Forms.Button applyTrackButton;
 
 	private System.Windows.Forms.ComboBox symbolComboBox;
 
-	private System.Windows.Forms.Button button2;
+	private System.Windows.Forms.Button removeTrackButton;
 
-	private System.Windows.Forms.OpenFileDialog openFileDialog1;
+	private System.Windows.Forms.OpenFileDialog openFileDialog;
 
 	private System.Windows.Forms.Label label1;
 
-	private System.Windows.Forms.TextBox textBox1;
+	private System.Windows.Forms.TextBox trackNameTextBox;
 
 	private MapSurface mapSurface;
 
@@ -57,7 +57,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+	private System.Windows.Forms.ToolStripMenuItem openMenuItem;
 
 	private System.Windows.Forms.TextBox textBox2;
 
@@ -65,33 +65,33 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.Panel panel1;
 
-	private System.Windows.Forms.Button button3;
+	private System.Windows.Forms.Button addWaypointButton;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+	private System.Windows.Forms.ToolStripMenuItem saveMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+	private System.Windows.Forms.ToolStripMenuItem saveAsMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+	private System.Windows.Forms.ToolStripMenuItem closeMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+	private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
+	private System.Windows.Forms.ToolStripMenuItem mapMenuItem;
 
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 
 	private System.Windows.Forms.ToolStripMenuItem recentFilesMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7;
+	private System.Windows.Forms.ToolStripMenuItem createMapMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem8;
+	private System.Windows.Forms.ToolStripMenuItem mapSettingsMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem9;
+	private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem10;
+	private System.Windows.Forms.ToolStripMenuItem zoomInMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem11;
+	private System.Windows.Forms.ToolStripMenuItem zoomOutMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem12;
+	private System.Windows.Forms.ToolStripMenuItem zoomResetMenuItem;
 
 	private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
 
@@ -99,33 +99,33 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.ToolStrip toolStrip1;
 
-	private System.Windows.Forms.ToolStripButton toolStripButton1;
+	private System.Windows.Forms.ToolStripButton openButton;
 
-	private System.Windows.Forms.ToolStripButton toolStripButton2;
+	private System.Windows.Forms.ToolStripButton saveButton;
 
-	private System.Windows.Forms.ToolStripButton toolStripButton3;
+	private System.Windows.Forms.ToolStripButton createMapButton;
 
 	private System.Windows.Forms.ToolStrip toolStrip2;
 
-	private System.Windows.Forms.ToolStripButton toolStripButton4;
+	private System.Windows.Forms.ToolStripButton zoomInButton;
 
-	private System.Windows.Forms.ToolStripButton toolStripButton5;
+	private System.Windows.Forms.ToolStripButton zoomOutButton;
 
 	private System.Windows.Forms.Panel mapPanel;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem13;
+	private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem14;
+	private System.Windows.Forms.ToolStripMenuItem readmeMenuItem;
 
 	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem15;
 
-	private System.Windows.Forms.ToolStripTextBox toolStripTextBox1;
+	private System.Windows.Forms.ToolStripTextBox filterTextBox;
 
 	private System.Windows.Forms.ToolStrip toolStrip3;
 
 	internal System.Windows.Forms.ToolStripButton ClearFilterButton;
 
-	private System.Windows.Forms.ToolStripButton toolStripButton6;
+	private System.Windows.Forms.ToolStripButton zoomResetButton;
 
 	private System.Windows.Forms.ToolStrip toolStrip4;
 
@@ -139,25 +139,25 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.TabControl tabControl1;
 
-	private System.Windows.Forms.TabPage tabPage1;
+	private System.Windows.Forms.TabPage tracksTabPage;
 
-	private System.Windows.Forms.TabPage tabPage2;
+	private System.Windows.Forms.TabPage waypointsTabPage;
 
-	private ObjectListView objectListView1;
+	private ObjectListView trackListView;
 
-	private OLVColumn olvColumn1;
+	private OLVColumn trackNameColumn;
 
-	private OLVColumn olvColumn2;
+	private OLVColumn lineTypeColumn;
 
-	private OLVColumn olvColumn3;
+	private OLVColumn pointsColumn;
 
 	private OLVColumn olvColumn4;
 
 	private System.Windows.Forms.Label label3;
 
-	private System.Windows.Forms.TextBox textBox3;
+	private System.Windows.Forms.TextBox waypointNameTextBox;
 
-	private System.Windows.Forms.ComboBox comboBox1;
+	private System.Windows.Forms.ComboBox waypointSymbolComboBox;
 
 	private System.Windows.Forms.Label label4;
 
@@ -169,15 +169,15 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.Label label8;
 
-	private System.Windows.Forms.TextBox textBox4;
+	private System.Windows.Forms.TextBox elevationTextBox;
 
-	private System.Windows.Forms.TextBox textBox5;
+	private System.Windows.Forms.TextBox commentTextBox;
 
-	private System.Windows.Forms.TextBox textBox6;
+	private System.Windows.Forms.TextBox descriptionTextBox;
 
-	private System.Windows.Forms.DateTimePicker dateTimePicker1;
+	private System.Windows.Forms.DateTimePicker datePicker;
 
-	private System.Windows.Forms.CheckBox checkBox1;
+	private System.Windows.Forms.CheckBox timeCheckBox;
 
 	private System.Windows.Forms.CheckBox checkBox2;
 
@@ -185,23 +185,23 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.CheckBox checkBox4;
 
-	private System.Windows.Forms.DateTimePicker dateTimePicker2;
+	private System.Windows.Forms.DateTimePicker timePicker;
 
 	private System.Windows.Forms.Panel panel2;
 
-	private System.Windows.Forms.Button button4;
+	private System.Windows.Forms.Button applyWaypointButton;
 
-	private ObjectListView objectListView2;
+	private ObjectListView waypointListView;
 
-	private OLVColumn olvColumn5;
+	private OLVColumn waypointNameColumn;
 
-	private OLVColumn olvColumn6;
+	private OLVColumn elevationColumn;
 
-	private System.Windows.Forms.Label label9;
+	private System.Windows.Forms.Label addWaypointHintLabel;
 
-	private System.Windows.Forms.Button button5;
+	private System.Windows.Forms.Button removeWaypointButton;
 
-	private OLVColumn olvColumn7;
+	private OLVColumn timeColumn;
 
 	private OLVColumn olvColumn8;
 
@@ -225,11 +225,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem20;
 
-	private System.Windows.Forms.SaveFileDialog saveFileDialog1;
+	private System.Windows.Forms.SaveFileDialog saveFileDialog;
 
 	private System.Windows.Forms.Panel panel3;
 
-	private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem21;
+	private System.Windows.Forms.ToolStripMenuItem checkForUpdatesMenuItem;
 
 	private AutomaticUpdater automaticUpdater1;
 
@@ -267,11 +267,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 			this.Cursor = Cursors.Default;
 			if (AppHelper.CanUpdate())
 			{
-				this.toolStripMenuItem21.Enabled = true;
+				this.checkForUpdatesMenuItem.Enabled = true;
 			}
 			else
 			{
-				this.toolStripMenuItem21.Enabled = false;
+				this.checkForUpdatesMenuItem.Enabled = false;
 			}
 			this.monitor = new Monitor();
 			this.isConstructed = true;

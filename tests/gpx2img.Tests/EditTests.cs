@@ -25,11 +25,11 @@ public class EditTests
         using (MainForm form = Ui.StartMainForm())
         {
             form.OpenFile(file);
-            ObjectListView tracks = Ui.Get<ObjectListView>(form, "objectListView1");
+            ObjectListView tracks = Ui.Get<ObjectListView>(form, "trackListView");
             MapSurface map = Ui.Get<MapSurface>(form, "mapSurface");
 
             Select(tracks, t => ((Track)t).TrackName == "Ridge trail");
-            Ui.Get<TextBox>(form, "textBox1").Text = "Summit trail";
+            Ui.Get<TextBox>(form, "trackNameTextBox").Text = "Summit trail";
             Press(form, "ApplyTrackButton_Click");
             Select(tracks, t => ((Track)t).TrackName == "Road home");
             Ui.Get<ComboBox>(form, "symbolComboBox").SelectedItem = 31;
@@ -55,25 +55,25 @@ public class EditTests
         {
             form.OpenFile(file);
             Ui.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
-            ObjectListView waypoints = Ui.Get<ObjectListView>(form, "objectListView2");
+            ObjectListView waypoints = Ui.Get<ObjectListView>(form, "waypointListView");
             MapSurface map = Ui.Get<MapSurface>(form, "mapSurface");
             PointOfInterest castle = map.waypointItems.Keys.First(p => p.PoiName == "Castle");
 
-            Ui.Get<TextBox>(form, "textBox3").Text = "Spring";
-            Ui.Get<ComboBox>(form, "comboBox1").SelectedItem = "menu/wiki/wiki-icon-flat.ico";
-            Ui.Get<TextBox>(form, "textBox4").Text = "512";
-            Ui.Get<TextBox>(form, "textBox5").Text = "fresh water";
-            Ui.Get<TextBox>(form, "textBox6").Text = "below the rock";
-            Ui.Get<CheckBox>(form, "checkBox1").Checked = true;
-            Ui.Get<DateTimePicker>(form, "dateTimePicker1").Value = new DateTime(2024, 6, 2);
-            Ui.Get<DateTimePicker>(form, "dateTimePicker2").Value = new DateTime(2024, 1, 1, 8, 30, 0);
+            Ui.Get<TextBox>(form, "waypointNameTextBox").Text = "Spring";
+            Ui.Get<ComboBox>(form, "waypointSymbolComboBox").SelectedItem = "menu/wiki/wiki-icon-flat.ico";
+            Ui.Get<TextBox>(form, "elevationTextBox").Text = "512";
+            Ui.Get<TextBox>(form, "commentTextBox").Text = "fresh water";
+            Ui.Get<TextBox>(form, "descriptionTextBox").Text = "below the rock";
+            Ui.Get<CheckBox>(form, "timeCheckBox").Checked = true;
+            Ui.Get<DateTimePicker>(form, "datePicker").Value = new DateTime(2024, 6, 2);
+            Ui.Get<DateTimePicker>(form, "timePicker").Value = new DateTime(2024, 1, 1, 8, 30, 0);
             Press(form, "AddWaypointButton_Click");
             // a click where Castle (8.010, 47.010) lies places the new waypoint there
             Ui.Call(map, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, map.GetWaypointLocation(castle).X + 12, map.GetWaypointLocation(castle).Y + 12, 0));
 
             Select(waypoints, p => ((PointOfInterest)p).PoiName == "Compass");
-            Ui.Get<TextBox>(form, "textBox3").Text = "North";
-            Ui.Get<TextBox>(form, "textBox5").Text = "edited";
+            Ui.Get<TextBox>(form, "waypointNameTextBox").Text = "North";
+            Ui.Get<TextBox>(form, "commentTextBox").Text = "edited";
             Press(form, "ApplyWaypointButton_Click");
             Select(waypoints, p => ((PointOfInterest)p).PoiName == "Plain");
             Press(form, "RemoveWaypointButton_Click");
@@ -85,7 +85,7 @@ public class EditTests
             Press(form, "AddWaypointButton_Click");
             Press(form, "CloseMenuItem_Click");
             Ui.Call(map, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
-            Assert.False(Ui.Get<Label>(form, "label9").Visible);
+            Assert.False(Ui.Get<Label>(form, "addWaypointHintLabel").Visible);
         }
 
         GpxFile reopened = new GpxFile(file);
@@ -105,8 +105,8 @@ public class EditTests
         using (MainForm form = Ui.StartMainForm())
         {
             form.OpenFile(file);
-            Select(Ui.Get<ObjectListView>(form, "objectListView1"), t => ((Track)t).TrackName == "Road home");
-            Ui.Get<TextBox>(form, "textBox1").Text = "Way back";
+            Select(Ui.Get<ObjectListView>(form, "trackListView"), t => ((Track)t).TrackName == "Road home");
+            Ui.Get<TextBox>(form, "trackNameTextBox").Text = "Way back";
             Press(form, "ApplyTrackButton_Click");
 
             Assert.Equal("gpx2img", Ui.Answer(DialogResult.Cancel, form.CloseButton.PerformClick));

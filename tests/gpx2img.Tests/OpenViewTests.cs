@@ -15,10 +15,10 @@ public class OpenViewTests
         {
             Assert.True(form.OpenFile(file));
 
-            ObjectListView tracks = Ui.Get<ObjectListView>(form, "objectListView1");
+            ObjectListView tracks = Ui.Get<ObjectListView>(form, "trackListView");
             Assert.Equal(new[] { "Ridge trail", "River walk", "Road home" }, tracks.Items.Cast<ListViewItem>().Select(i => i.Text));
             Assert.Equal(new[] { "Trail", "River", "Major highway" }, tracks.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
-            Assert.Equal(4, Ui.Get<ObjectListView>(form, "objectListView2").Items.Count);
+            Assert.Equal(4, Ui.Get<ObjectListView>(form, "waypointListView").Items.Count);
 
             MapSurface map = Ui.Get<MapSurface>(form, "mapSurface");
             Assert.Equal(3, map.trackItems.Values.Count(t => t != null));
@@ -77,10 +77,10 @@ public class OpenViewTests
         using (MainForm form = Ui.StartMainForm())
         {
             form.OpenFile(Ui.CopyOfData("sample.gpx"));
-            ObjectListView tracks = Ui.Get<ObjectListView>(form, "objectListView1");
-            ObjectListView waypoints = Ui.Get<ObjectListView>(form, "objectListView2");
+            ObjectListView tracks = Ui.Get<ObjectListView>(form, "trackListView");
+            ObjectListView waypoints = Ui.Get<ObjectListView>(form, "waypointListView");
 
-            ToolStripTextBox filter = Ui.Get<ToolStripTextBox>(form, "toolStripTextBox1");
+            ToolStripTextBox filter = Ui.Get<ToolStripTextBox>(form, "filterTextBox");
             Assert.True(filter.Width >= 100, "the filter box is " + filter.Width + " px wide");
 
             filter.Text = "RI";

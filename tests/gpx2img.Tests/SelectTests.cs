@@ -22,11 +22,11 @@ public class SelectTests
             PointOfInterest castle = map.waypointItems.Keys.First(p => p.PoiName == "Castle");
 
             Click(map, Point.Round(map.trackItems[river].Trackpoints[1]));
-            Assert.Same(river, Ui.Get<ObjectListView>(form, "objectListView1").SelectedObject);
+            Assert.Same(river, Ui.Get<ObjectListView>(form, "trackListView").SelectedObject);
             Assert.Equal(new[] { river }, map.trackItems.Keys.Where(t => t.ShowHighlight));
 
             Click(map, map.GetWaypointLocation(castle) + new Size(12, 12));
-            Assert.Same(castle, Ui.Get<ObjectListView>(form, "objectListView2").SelectedObject);
+            Assert.Same(castle, Ui.Get<ObjectListView>(form, "waypointListView").SelectedObject);
             Assert.True(castle.isHighlighted);
             Assert.False(river.ShowHighlight);
         }

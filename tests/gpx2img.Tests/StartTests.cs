@@ -24,7 +24,7 @@ public class StartTests
 
             ToolStripMenuItem file = Ui.Get<ToolStripMenuItem>(form, "fileMenuItem");
             Assert.Contains(Ui.Get<ToolStripMenuItem>(form, "recentFilesMenuItem"), file.DropDownItems.Cast<ToolStripItem>());
-            Assert.Equal(AppHelper.CanUpdate(), Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItem21").Enabled);
+            Assert.Equal(AppHelper.CanUpdate(), Ui.Get<ToolStripMenuItem>(form, "checkForUpdatesMenuItem").Enabled);
         }
     }
 }
