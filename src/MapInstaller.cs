@@ -36,7 +36,7 @@ sealed class MapInstaller
 
     public bool Install(bool simpleOverview)
     {
-        var integer1 = 13976000;
+        var mapNumber = 13976000;
         targetDirectory = Properties.Settings.Default.targetDirectory;
         if (!Directory.Exists(targetDirectory))
         {
@@ -50,7 +50,7 @@ sealed class MapInstaller
                 var item = Path.GetFileNameWithoutExtension(file);
                 var result = 0;
                 int.TryParse(item, out result);
-                if (item == "00000001" || result / 1000 == integer1 / 1000)
+                if (item == "00000001" || result / 1000 == mapNumber / 1000)
                 {
                     File.Delete(file);
                 }
@@ -61,89 +61,81 @@ sealed class MapInstaller
             }
         }
         AppHelper.CloseMapApplications();
-        Dictionary<string, int> key;
+        Dictionary<string, int> subfileSizes;
+        if (Properties.Settings.Default.installInMapsource)
         {
+            log.Debug("GarminMap: Check for MapSource registry Folder");
+            var registryKey = Registry.LocalMachine;
+            RegistryKey registryKey2;
+            if (AppHelper.Is64BitOperatingSystem())
             {
+                registryKey2 = registryKey.OpenSubKey("SOFTWARE\\WOW6432Node\\Garmin\\MapSource\\MapInstall", true);
+                if (registryKey2 == null)
                 {
-                    if (Properties.Settings.Default.installInMapsource)
-                    {
-                        log.Debug("GarminMap: Check for MapSource registry Folder");
-                        var registryKey = Registry.LocalMachine;
-                        RegistryKey registryKey2;
-                        if (AppHelper.Is64BitOperatingSystem())
-                        {
-                            registryKey2 = registryKey.OpenSubKey("SOFTWARE\\WOW6432Node\\Garmin\\MapSource\\MapInstall", true);
-                            if (registryKey2 == null)
-                            {
-                                log.Debug("GarminMap: MapSource registry Folder did not exist, creating subkey MapInstall");
-                                registryKey2 = registryKey.CreateSubKey("SOFTWARE\\WOW6432Node\\Garmin\\MapSource\\MapInstall");
-                            }
-                        }
-                        else
-                        {
-                            registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Garmin\\MapSource\\MapInstall", true);
-                            if (registryKey2 == null)
-                            {
-                                log.Debug("GarminMap: MapSource registry Folder (Non Vista) did not exist, creating subkey MapInstall");
-                                registryKey2 = registryKey.CreateSubKey("SOFTWARE\\Garmin\\MapSource\\MapInstall");
-                            }
-                        }
-                        var registryKey3 = registryKey2.OpenSubKey("00000001");
-                        if (registryKey3 == null)
-                        {
-                            log.Debug("GarminMap: Cannot find registry key[00000001] create one");
-                            registryKey3 = registryKey2.CreateSubKey("00000001");
-                            registryKey2.Flush();
-                            registryKey3.SetValue("Enabled", new byte[2] { 206, 1 }, RegistryValueKind.Binary);
-                            if (Properties.Settings.Default.pathType == "absolute")
-                            {
-                                registryKey3.SetValue("ImgFileName", Path.Combine(targetDirectory, "00000001.img"));
-                            }
-                            var registryKey4 = registryKey3.CreateSubKey("GarminDevice.xml");
-                            registryKey4.SetValue("BaseDir", targetDirectory + "\\");
-                            registryKey4.SetValue("KeyName", Path.Combine(targetDirectory, "OverviewMap.img"));
-                            registryKey4.SetValue("DemoName", Path.Combine(targetDirectory, "overviewmap_demo.img"));
-                            registryKey4.Close();
-                        }
-                        registryKey3.Close();
-                        registryKey2.Close();
-                    }
-                    AppHelper.PrepareMapApplication();
-                    log.Debug("Starting MapSource or BaseCamp");
-                    {
-                        var rg = new Converter();
-                        rg.SetHeader(1, Properties.Settings.Default.mapName, (short)new Random().Next(500), "00000001");
-                        rg.AddCopyright(6, 3, 0, "Main");
-                        foreach (var q in gpxFiles)
-                        {
-                            integer1++;
-                            MaxLatitude = Math.Max(q.MaxLat, MaxLatitude);
-                            MaxLongitude = Math.Max(q.MaxLon, MaxLongitude);
-                            MinLongitude = Math.Min(q.MinLon, MinLongitude);
-                            MinLatitude = Math.Min(q.MinLat, MinLatitude);
-                            log.Debug(@"Converting " + q.XmlFile);
-                            if (!ConvertFile(q, integer1))
-                            {
-                                return false;
-                            }
-                            key = this.ReadSubfileInfo(integer1);
-                            rg.AddTile(integer1, 13976000, q.MaxLat, q.MaxLon, q.MinLat, q.MinLon, q.MapName, key["RGN"], key["TRE"], key["LBL"]);
-                        }
-                        if (Properties.Settings.Default.installInMapsource)
-                        {
-                            log.Debug("Doing overview");
-                            if (!CreateOverview(simpleOverview))
-                            {
-                                return false;
-                            }
-                            rg.SetOverview(13976000, this.MaxLatitude, this.MaxLongitude, this.MinLatitude, this.MinLongitude, "OverviewMap");
-                            rg.Save(Path.Combine(targetDirectory, "overviewmap_demo.img"));
-                        }
-                        return true;
-                    }
+                    log.Debug("GarminMap: MapSource registry Folder did not exist, creating subkey MapInstall");
+                    registryKey2 = registryKey.CreateSubKey("SOFTWARE\\WOW6432Node\\Garmin\\MapSource\\MapInstall");
                 }
             }
+            else
+            {
+                registryKey2 = registryKey.OpenSubKey("SOFTWARE\\Garmin\\MapSource\\MapInstall", true);
+                if (registryKey2 == null)
+                {
+                    log.Debug("GarminMap: MapSource registry Folder (Non Vista) did not exist, creating subkey MapInstall");
+                    registryKey2 = registryKey.CreateSubKey("SOFTWARE\\Garmin\\MapSource\\MapInstall");
+                }
+            }
+            var registryKey3 = registryKey2.OpenSubKey("00000001");
+            if (registryKey3 == null)
+            {
+                log.Debug("GarminMap: Cannot find registry key[00000001] create one");
+                registryKey3 = registryKey2.CreateSubKey("00000001");
+                registryKey2.Flush();
+                registryKey3.SetValue("Enabled", new byte[2] { 206, 1 }, RegistryValueKind.Binary);
+                if (Properties.Settings.Default.pathType == "absolute")
+                {
+                    registryKey3.SetValue("ImgFileName", Path.Combine(targetDirectory, "00000001.img"));
+                }
+                var registryKey4 = registryKey3.CreateSubKey("GarminDevice.xml");
+                registryKey4.SetValue("BaseDir", targetDirectory + "\\");
+                registryKey4.SetValue("KeyName", Path.Combine(targetDirectory, "OverviewMap.img"));
+                registryKey4.SetValue("DemoName", Path.Combine(targetDirectory, "overviewmap_demo.img"));
+                registryKey4.Close();
+            }
+            registryKey3.Close();
+            registryKey2.Close();
         }
+        AppHelper.PrepareMapApplication();
+        log.Debug("Starting MapSource or BaseCamp");
+        var tdb = new Converter();
+        tdb.SetHeader(1, Properties.Settings.Default.mapName, (short)new Random().Next(500), "00000001");
+        tdb.AddCopyright(6, 3, 0, "Main");
+        foreach (var gpxFile in gpxFiles)
+        {
+            mapNumber++;
+            MaxLatitude = Math.Max(gpxFile.MaxLat, MaxLatitude);
+            MaxLongitude = Math.Max(gpxFile.MaxLon, MaxLongitude);
+            MinLongitude = Math.Min(gpxFile.MinLon, MinLongitude);
+            MinLatitude = Math.Min(gpxFile.MinLat, MinLatitude);
+            log.Debug(@"Converting " + gpxFile.XmlFile);
+            if (!ConvertFile(gpxFile, mapNumber))
+            {
+                return false;
+            }
+            subfileSizes = this.ReadSubfileInfo(mapNumber);
+            tdb.AddTile(mapNumber, 13976000, gpxFile.MaxLat, gpxFile.MaxLon, gpxFile.MinLat, gpxFile.MinLon, gpxFile.MapName, subfileSizes["RGN"], subfileSizes["TRE"], subfileSizes["LBL"]);
+        }
+        if (Properties.Settings.Default.installInMapsource)
+        {
+            log.Debug("Doing overview");
+            if (!CreateOverview(simpleOverview))
+            {
+                return false;
+            }
+            tdb.SetOverview(13976000, this.MaxLatitude, this.MaxLongitude, this.MinLatitude, this.MinLongitude, "OverviewMap");
+            tdb.Save(Path.Combine(targetDirectory, "overviewmap_demo.img"));
+        }
+        return true;
     }
 
     private bool ConvertFile(GpxFile gpxFile, int mapNumber)
@@ -165,34 +157,32 @@ sealed class MapInstaller
                                    Properties.Settings.Default.mapDetailLower
                                });
             MapGenNative.SetOptionalWithString(3, "OSM Generic mapsource writer V1.7", 1, 24);
-            foreach (var h in gpxFile.Tracks)
+            foreach (var track in gpxFile.Tracks)
             {
-                var array2 = new MapGenNative.GeoPoint[h.Trackpoints.Count];
+                var points = new MapGenNative.GeoPoint[track.Trackpoints.Count];
                 var index = 0;
-                foreach (var point in h.Trackpoints)
+                foreach (var point in track.Trackpoints)
                 {
-                    array2[index].Y = point.Y;
-                    array2[index].X = point.X;
+                    points[index].Y = point.Y;
+                    points[index].X = point.X;
                     index++;
                 }
-                var number = h.TrackType;
-                var number2 = 0;
-                log.Debug("Writing Track " + h.TrackName + @"...");
-                MapGenNative.AddPolyline(number, number2, 0, 0, h.TrackName, array2);
+                log.Debug("Writing Track " + track.TrackName + @"...");
+                MapGenNative.AddPolyline(track.TrackType, 0, 0, 0, track.TrackName, points);
             }
             var scuPoint2D = default(MapGenNative.GeoPoint);
-            foreach (var af in gpxFile.Waypoints)
+            foreach (var waypoint in gpxFile.Waypoints)
             {
-                var point2 = af.PoiLocation;
-                var number3 = new int[2];
-                if (IconCatalog.IconIndex.ContainsKey(af.PoiType))
+                var point2 = waypoint.PoiLocation;
+                var garminType = new int[2];
+                if (IconCatalog.IconIndex.ContainsKey(waypoint.PoiType))
                 {
-                    number3 = IconCatalog.IconIndex[af.PoiType];
+                    garminType = IconCatalog.IconIndex[waypoint.PoiType];
                 }
                 scuPoint2D.Y = point2.Y;
                 scuPoint2D.X = point2.X;
-                log.Debug("Writing Waypoint " + af.PoiName + @"...");
-                MapGenNative.AddPoint(number3[0], number3[1], 0, 0, af.PoiName, scuPoint2D);
+                log.Debug("Writing Waypoint " + waypoint.PoiName + @"...");
+                MapGenNative.AddPoint(garminType[0], garminType[1], 0, 0, waypoint.PoiName, scuPoint2D);
             }
             if (!LicenseChecker.IsLicenseValid())
             {
@@ -258,7 +248,7 @@ sealed class MapInstaller
 
     private bool CreateOverview(bool simpleOverview)
     {
-        var by = 13976000;
+        var mapNumber = 13976000;
         try
         {
             log.Debug("Doing overview");
@@ -276,53 +266,51 @@ sealed class MapInstaller
                            Properties.Settings.Default.mapDetailLower
                                });
             MapGenNative.SetOptionalWithString(3, "OSM Generic mapsource writer V1.7", 1, 23);
-            foreach (var q in gpxFiles)
+            foreach (var gpxFile in gpxFiles)
             {
-                by++;
+                mapNumber++;
                 if (!simpleOverview)
                 {
-                    foreach (var h in q.Tracks)
+                    foreach (var track in gpxFile.Tracks)
                     {
-                        var array2 = new MapGenNative.GeoPoint[h.Trackpoints.Count];
+                        var points = new MapGenNative.GeoPoint[track.Trackpoints.Count];
                         var index2 = 0;
-                        foreach (var point2D in h.Trackpoints)
+                        foreach (var point2D in track.Trackpoints)
                         {
-                            array2[index2].Y = point2D.Y;
-                            array2[index2].X = point2D.X;
+                            points[index2].Y = point2D.Y;
+                            points[index2].X = point2D.X;
                             index2++;
                         }
-                        var number = h.TrackType;
-                        var number2 = 0;
-                        MapGenNative.AddPolyline(number, number2, 0, 0, h.TrackName, array2);
+                        MapGenNative.AddPolyline(track.TrackType, 0, 0, 0, track.TrackName, points);
                     }
                     var scuPoint = default(MapGenNative.GeoPoint);
-                    foreach (var af in q.Waypoints)
+                    foreach (var waypoint in gpxFile.Waypoints)
                     {
-                        var point2D2 = af.PoiLocation;
-                        var number3 = new int[2];
-                        if (IconCatalog.IconIndex.ContainsKey(af.PoiType))
+                        var point2D2 = waypoint.PoiLocation;
+                        var garminType = new int[2];
+                        if (IconCatalog.IconIndex.ContainsKey(waypoint.PoiType))
                         {
-                            number3 = IconCatalog.IconIndex[af.PoiType];
+                            garminType = IconCatalog.IconIndex[waypoint.PoiType];
                         }
                         scuPoint.Y = point2D2.Y;
                         scuPoint.X = point2D2.X;
-                        MapGenNative.AddPoint(number3[0], number3[1], 0, 0, af.PoiName, scuPoint);
+                        MapGenNative.AddPoint(garminType[0], garminType[1], 0, 0, waypoint.PoiName, scuPoint);
                     }
                 }
-                var array3 = new MapGenNative.GeoPoint[4];
-                var num = q.MaxLat + 0.02f;
-                var num2 = q.MaxLon + 0.02f;
-                var num3 = q.MinLat - 0.02f;
-                var num4 = q.MinLon - 0.02f;
-                array3[0].Y = num;
-                array3[0].X = num2;
-                array3[1].Y = num3;
-                array3[1].X = num2;
-                array3[2].Y = num3;
-                array3[2].X = num4;
-                array3[3].Y = num;
-                array3[3].X = num4;
-                MapGenNative.AddPolygon(74, 0, 0, 0, q.MapName + " submap#" + by, array3);
+                var bounds = new MapGenNative.GeoPoint[4];
+                var north = gpxFile.MaxLat + 0.02f;
+                var east = gpxFile.MaxLon + 0.02f;
+                var south = gpxFile.MinLat - 0.02f;
+                var west = gpxFile.MinLon - 0.02f;
+                bounds[0].Y = north;
+                bounds[0].X = east;
+                bounds[1].Y = south;
+                bounds[1].X = east;
+                bounds[2].Y = south;
+                bounds[2].X = west;
+                bounds[3].Y = north;
+                bounds[3].X = west;
+                MapGenNative.AddPolygon(74, 0, 0, 0, gpxFile.MapName + " submap#" + mapNumber, bounds);
             }
             var nativeExitCode = MapGenNative.BuildMap();
             if (nativeExitCode != 1)
