@@ -39,7 +39,7 @@ namespace gpx2img
         private LinkLabel linkLabelListBoxHint;
         private CheckBox checkBoxAbsolutePath;
 
-        public ExportSettingsForm(MainForm form1)
+        public ExportSettingsForm(MainForm mainForm)
         {
             InitializeComponent();
 
@@ -85,7 +85,7 @@ namespace gpx2img
             comboBoxUpperDetail.SelectedIndexChanged += new EventHandler(comboBoxUpperDetail_SelectedIndexChanged);
             comboBoxLowerDetail.SelectedIndexChanged += new EventHandler(comboBoxLowerDetail_SelectedIndexChanged);
 
-            this.m_gpx2imgForm = form1;
+            this.m_gpx2imgForm = mainForm;
 
             if (AppHelper.GetBaseDirectory() == string.Empty)
             {
@@ -210,23 +210,23 @@ namespace gpx2img
 
         private void comboBoxUpperDetail_SelectedIndexChanged(object sender, EventArgs e)
         {
-            byte selectedUpperOverviewZoom = ZoomLevelConverter.LevelOf(comboBoxUpperDetail.SelectedItem.ToString());
-            if (selectedUpperOverviewZoom <= ZoomLevelConverter.LevelOf(comboBoxLowerDetail.SelectedItem.ToString()))
+            byte selectedUpperDetailZoom = ZoomLevelConverter.LevelOf(comboBoxUpperDetail.SelectedItem.ToString());
+            if (selectedUpperDetailZoom <= ZoomLevelConverter.LevelOf(comboBoxLowerDetail.SelectedItem.ToString()))
             {
-                comboBoxLowerDetail.SelectedItem = ZoomLevelConverter.NameOf((byte)(selectedUpperOverviewZoom - 1));
+                comboBoxLowerDetail.SelectedItem = ZoomLevelConverter.NameOf((byte)(selectedUpperDetailZoom - 1));
             }
         }
 
         private void comboBoxLowerDetail_SelectedIndexChanged(object sender, EventArgs e)
         {
-            byte selectedLowerOverviewZoom = ZoomLevelConverter.LevelOf(comboBoxLowerDetail.SelectedItem.ToString());
-            if (selectedLowerOverviewZoom >= ZoomLevelConverter.LevelOf(comboBoxUpperDetail.SelectedItem.ToString()))
+            byte selectedLowerDetailZoom = ZoomLevelConverter.LevelOf(comboBoxLowerDetail.SelectedItem.ToString());
+            if (selectedLowerDetailZoom >= ZoomLevelConverter.LevelOf(comboBoxUpperDetail.SelectedItem.ToString()))
             {
-                comboBoxUpperDetail.SelectedItem = ZoomLevelConverter.NameOf((byte)(selectedLowerOverviewZoom + 1));
+                comboBoxUpperDetail.SelectedItem = ZoomLevelConverter.NameOf((byte)(selectedLowerDetailZoom + 1));
             }
-            if (selectedLowerOverviewZoom <= ZoomLevelConverter.LevelOf(comboBoxUpperOverview.SelectedItem.ToString()))
+            if (selectedLowerDetailZoom <= ZoomLevelConverter.LevelOf(comboBoxUpperOverview.SelectedItem.ToString()))
             {
-                comboBoxUpperOverview.SelectedItem = ZoomLevelConverter.NameOf((byte)(selectedLowerOverviewZoom - 1));
+                comboBoxUpperOverview.SelectedItem = ZoomLevelConverter.NameOf((byte)(selectedLowerDetailZoom - 1));
             }
         }
 

@@ -86,7 +86,7 @@ sealed class MapContextMenu : ContextMenuStrip
         ((ToolStripDropDownMenu)tool.DropDown).ShowImageMargin = false;
         tool.ToolTipText = "Highlight this poi";
         ToolStripItem sub;
-        sub = tool.DropDownItems.Add("Highlight this poi", null, this.tooglePois);
+        sub = tool.DropDownItems.Add("Highlight this poi", null, this.togglePois);
         sub.Tag = p;
         sub = tool.DropDownItems.Add("Goto this poi", null, this.findPois);
         sub.Tag = p;
@@ -103,7 +103,7 @@ sealed class MapContextMenu : ContextMenuStrip
         }
     }
 
-    private void tooglePois(object sender, System.EventArgs e)
+    private void togglePois(object sender, System.EventArgs e)
     {
         ToolStripItem item = (ToolStripItem)sender;
         PointOfInterest p = (PointOfInterest)item.Tag;
@@ -218,7 +218,7 @@ sealed class MapContextMenu : ContextMenuStrip
                 ToolStripItem sub;
                 if (!p.isHighlighted)
                 {
-                    sub = context.Items.Add("Highlight this poi", null, this.tooglePois);
+                    sub = context.Items.Add("Highlight this poi", null, this.togglePois);
                     sub.Tag = p;
                 }
                 sub = context.Items.Add("Goto this poi", null, this.findPois);

@@ -84,7 +84,7 @@ sealed class MapView : MapPanel
             using (Pen redPen = new Pen(Color.Red, 2))
             {
                 // draw it!
-                e.Graphics.DrawRectangle(redPen, GetViewport());
+                e.Graphics.DrawRectangle(redPen, hilightRect);
             }
         }
         else
